@@ -1,4 +1,5 @@
 namespace ZALNERO.Common.StandardCommunication {
+	using System.Collections.Generic;
 	using System.IO;
 	using System.Threading;
 
@@ -106,6 +107,53 @@ namespace ZALNERO.Common.StandardCommunication {
 	/// A handler for a specific event.
 	/// </summary>
 	public delegate bool TimeoutHandlerDelegate (WaitHandle waitResponse);
+
+	/// <summary>
+	/// A connection to devices that answer commands: each command goes out with its parameters,
+	/// and the reply's parameters come back in their place.
+	/// </summary>
+	public interface IStandardCommunication {
+		/// <summary>
+		/// The serial numbers of the devices present.
+		/// </summary>
+		IEnumerable<long> FindDevices ();
+
+		/// <summary>
+		/// Connects the device with the given serial number; false when it is not present.
+		/// </summary>
+		bool Connect (long serial);
+
+		/// <summary>
+		/// Ends the connection.
+		/// </summary>
+		void Disconnect ();
+
+		/// <summary>
+		/// Sends a command and puts the reply's parameters in place of the given ones.
+		/// </summary>
+		void SendCommand (ushort command, ref Parameters parameters);
+
+		/// <summary>
+		/// Sends a command with dataLength bytes from data's current position, leaving the stream
+		/// after them, and puts the reply's parameters in place of the given ones.
+		/// </summary>
+		void SendCommand (ushort command, ref Parameters parameters, Stream data, int dataLength);
+
+		/// <summary>
+		/// Called when a reply is late; true lets the command go on.
+		/// </summary>
+		TimeoutHandlerDelegate TimeoutHandler { get; set; }
+
+		/// <summary>
+		/// The most data bytes that one command can carry.
+		/// </summary>
+		int DataOutSize { get; }
+
+		/// <summary>
+		/// What the connected device tells of itself.
+		/// </summary>
+		ProductInformation ProductInformation { get; }
+	}
 
 	/// <summary>
 	/// Minimum information that a queue must provide to check
