@@ -1,5 +1,4 @@
-using System.Collections.Generic;
-using System.IO;
+using System.Linq;
 using Xunit;
 using ZALNERO.Common.StandardCommunication;
 
@@ -7,32 +6,11 @@ namespace Tests.Common
 {
     public class MultiCommunicationTests
     {
-        class FakeCommunication : IStandardCommunication
-        {
-            readonly long[] serials;
-            public readonly List<ushort> Commands = new List<ushort>();
-            public bool IsConnected;
-
-            public FakeCommunication(params long[] serials)
-            {
-                this.serials = serials;
-            }
-
-            public IEnumerable<long> FindDevices() => serials;
-            public bool Connect(long serial) => IsConnected = System.Array.IndexOf(serials, serial) >= 0;
-            public void Disconnect() => IsConnected = false;
-            public void SendCommand(ushort command, ref Parameters parameters) => Commands.Add(command);
-            public void SendCommand(ushort command, ref Parameters parameters, Stream data, int dataLength) => Commands.Add(command);
-            public TimeoutHandlerDelegate TimeoutHandler { get; set; }
-            public int DataOutSize => 64;
-            public ProductInformation ProductInformation => null;
-        }
-
         [Fact]
         public void CallsGoToTheCommunicationThatConnected()
         {
-            var first = new FakeCommunication(1, 2);
-            var second = new FakeCommunication(3);
+            var first = new RecordingCommunication(1, 2);
+            var second = new RecordingCommunication(3);
             var multi = new MultiCommunication(first, second);
             Assert.Equal(new long[] { 1, 2, 3 }, multi.FindDevices());
 
@@ -42,7 +20,7 @@ namespace Tests.Common
 
             Assert.True(multi.Connect(3));
             multi.SendCommand(6, ref parameters);
-            Assert.Equal(new ushort[] { 6 }, second.Commands);
+            Assert.Equal(new ushort[] { 6 }, second.Commands.Select(sent => sent.Command));
             Assert.Empty(first.Commands);
 
             multi.Disconnect();

@@ -170,6 +170,14 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 			param.Clear();
 			m_comm.SendCommand((ushort)TitanHardware.Command.SetWriteMemoryEnd, ref param);
 		}
+
+		/// <summary>
+		/// The number of bytes that Send transfers, the length prefix included
+		/// </summary>
+		public long CalculateChangedSize()
+		{
+			return null == m_data ? 0 : m_data.Length;
+		}
 		#endregion
 
 		/// <summary>
@@ -219,7 +227,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 			string dateString = Encoding.ASCII.GetString(rawData, 24, 24).Replace('\0', ' ');
 			// The hardware version is passed as the first argument, which ReadVersionFromString
 			// names hwv, so it becomes the version's Major.
-			return TitanHardware.ReadVersionFromString(fwVersion, hwVersion, dateString);
+			return TitanHardware.ReadVersionFromString(hwVersion, fwVersion, dateString);
 		}
 
 		/// <summary>

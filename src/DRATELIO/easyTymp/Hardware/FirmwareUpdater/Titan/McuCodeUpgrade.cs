@@ -120,17 +120,31 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 		{
 			if (null != dataUnicodeFonts)
 			{
-				// UI images are sent before the main code, both under the Ui memory type.
-				Send(CodeType.Ui, dataUnicodeFonts);
+				// UI images are sent before the main code, both under the McuCodeUi memory type.
+				Send(CodeType.McuCodeUi, dataUnicodeFonts);
 			}
 			if (null != dataUi)
 			{
-				Send(CodeType.Ui, dataUi);
+				Send(CodeType.McuCodeUi, dataUi);
 			}
 			if (null != dataMain)
 			{
-				Send(CodeType.McuCpu, dataMain);
+				Send(CodeType.McuCode, dataMain);
 			}
+		}
+
+		/// <summary>
+		/// The number of bytes that Send transfers
+		/// </summary>
+		public long CalculateChangedSize()
+		{
+			long size = 0;
+			foreach (MemoryStream data in new[] { dataUnicodeFonts, dataUi, dataMain })
+			{
+				if (null != data)
+					size += data.Length;
+			}
+			return size;
 		}
 		#endregion
 

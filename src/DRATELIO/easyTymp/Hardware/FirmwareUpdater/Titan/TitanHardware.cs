@@ -241,6 +241,8 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 			for (int retry = 0; retry < 10; retry++)
 			{
 				Parameters param = new Parameters();
+				long changedSize = CalculateChangedSize();
+				long sentSize = 0;
 				try
 				{
 					// stop the device, don't engage any watchdogs while we are upgrading
@@ -264,6 +266,8 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 					{
 						DspCodeUpgrade upgrade = (DspCodeUpgrade)i;
 						upgrade.Send();
+						sentSize += upgrade.CalculateChangedSize();
+						ReportProgress(sentSize, changedSize);
 					}
 
 					// release dsp's from rs
@@ -319,6 +323,8 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 					// The MCU code goes last, after the versions are recorded, because the MCU
 					// update is the step that restarts the controller.
 					mcuUpgrade.Send();
+					sentSize += mcuUpgrade.CalculateChangedSize();
+					ReportProgress(sentSize, changedSize);
 					if (!mcuUpgrade.CodeLoaded)
 					{ // If no code is built in, go back into programming mode
 						param.Clear();
@@ -340,6 +346,27 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 				}
 			}
 			comm.Disconnect();
+		}
+
+		/// <summary>
+		/// The number of bytes that Send transfers: the sum over all firmware upgrades
+		/// </summary>
+		public long CalculateChangedSize()
+		{
+			long size = 0;
+			foreach (IFirmwareUpgrade i in FirmwareUpgrade)
+			{
+				size += i.CalculateChangedSize();
+			}
+			return size;
+		}
+
+		/// <summary>
+		/// Raises ProgressChanged with the share of the changed size sent so far
+		/// </summary>
+		private void ReportProgress(long sentSize, long changedSize)
+		{
+			ProgressChanged(changedSize == 0 ? 1 : (double)sentSize / changedSize);
 		}
 
 		/// <summary>
