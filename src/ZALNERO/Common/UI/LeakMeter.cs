@@ -285,7 +285,7 @@ namespace ZALNERO.Common.UI
 			}
 			if ( !rect.IsEmpty )
 			{
-				using ( LinearGradientBrush br = new LinearGradientBrush( gradientRect, Colors.GreenDarkB, Color.Red, 0 ) ) {
+				using ( LinearGradientBrush br = new LinearGradientBrush( gradientRect, Colors.GreenDarkB, Color.Red, 0f ) ) {
 					// Only the part of the bar shape inside the fill rectangle gets the gradient.
 					g.SetClip( rect );
 					g.FillPath( br, path );

@@ -54,23 +54,23 @@ namespace ZALNERO.Common.UI.Templates
         /// </summary>
         private void InitializeComponent()
         {
-            this.contentFrame1 = new ZALNERO.Common.UI.Templates.ContentFrame();
-            this.menuPanel1 = new ZALNERO.Common.UI.Templates.MenuPanel();
-            this.iconButtonExit = new ZALNERO.Common.UI.Templates.IconButton();
-            this.iconButtonSave = new ZALNERO.Common.UI.Templates.IconButton();
-            this.iconButtonPrint = new ZALNERO.Common.UI.Templates.IconButton();
-            this.roundButton1 = new ZALNERO.Common.UI.Templates.RoundButton();
-            this.roundButton2 = new ZALNERO.Common.UI.Templates.RoundButton();
-            this.roundButton3 = new ZALNERO.Common.UI.Templates.RoundButton();
-            this.roundButton4 = new ZALNERO.Common.UI.Templates.RoundButton();
-            this.menuGroupBox2 = new ZALNERO.Common.UI.Templates.MenuGroupBox();
-            this.iconButtonSetup = new ZALNERO.Common.UI.Templates.IconButton();
+            this.contentFrame1 = new ZALNERO.Common.UI.ContentFrame();
+            this.menuPanel1 = new ZALNERO.Common.UI.MenuPanel();
+            this.iconButtonExit = new ZALNERO.Common.UI.IconButton();
+            this.iconButtonSave = new ZALNERO.Common.UI.IconButton();
+            this.iconButtonPrint = new ZALNERO.Common.UI.IconButton();
+            this.roundButton1 = new ZALNERO.Common.UI.RoundButton();
+            this.roundButton2 = new ZALNERO.Common.UI.RoundButton();
+            this.roundButton3 = new ZALNERO.Common.UI.RoundButton();
+            this.roundButton4 = new ZALNERO.Common.UI.RoundButton();
+            this.menuGroupBox2 = new ZALNERO.Common.UI.MenuGroupBox();
+            this.iconButtonSetup = new ZALNERO.Common.UI.IconButton();
             this.comboBoxProtocols = new System.Windows.Forms.ComboBox();
-            this.menuGroupBox3 = new ZALNERO.Common.UI.Templates.MenuGroupBox();
-            this.iconButtonCurrentSession = new ZALNERO.Common.UI.Templates.IconButton();
+            this.menuGroupBox3 = new ZALNERO.Common.UI.MenuGroupBox();
+            this.iconButtonCurrentSession = new ZALNERO.Common.UI.IconButton();
             this.comboBoxSessions = new System.Windows.Forms.ComboBox();
             this.labelInstrumentImage = new System.Windows.Forms.Panel();
-            this.progressIndicatorTest = new ZALNERO.Common.UI.Templates.ProgressIndicator();
+            this.progressIndicatorTest = new ZALNERO.Common.UI.ProgressIndicator();
             this.menuPanel1.SuspendLayout();
             this.menuGroupBox2.SuspendLayout();
             this.menuGroupBox3.SuspendLayout();
@@ -98,7 +98,7 @@ namespace ZALNERO.Common.UI.Templates
             this.menuPanel1.Margin = new System.Windows.Forms.Padding(10, 0, 0, 0);
             this.menuPanel1.Name = "menuPanel1";
             this.menuPanel1.Padding = new System.Windows.Forms.Padding(12, 8, 12, 8);
-            this.menuPanel1.RoundCorners = ZALNERO.Common.UI.Templates.Corners.BottomRight | ZALNERO.Common.UI.Templates.Corners.BottomLeft;
+            this.menuPanel1.RoundCorners = ZALNERO.Common.UI.Corners.BottomRight | ZALNERO.Common.UI.Corners.BottomLeft;
             this.menuPanel1.Size = new System.Drawing.Size(192, 40);
             this.menuPanel1.TabIndex = 2;
             this.menuPanel1.Text = "MenuPanel";
@@ -189,8 +189,8 @@ namespace ZALNERO.Common.UI.Templates
             // menuGroupBox2
             // 
             this.menuGroupBox2.CanToggle = false;
-            this.menuGroupBox2.CaptionFormatFlag = ZALNERO.Common.UI.Templates.MenuGroupBox.FormatFlag.NoWrap;
-            this.menuGroupBox2.CaptionStyle = ZALNERO.Common.UI.Templates.MenuGroupBox.CaptionStyleEnum.None;
+            this.menuGroupBox2.CaptionFormatFlag = ZALNERO.Common.UI.MenuGroupBox.FormatFlag.NoWrap;
+            this.menuGroupBox2.CaptionStyle = ZALNERO.Common.UI.MenuGroupBox.CaptionStyleEnum.None;
             this.menuGroupBox2.CaptionTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.menuGroupBox2.Controls.Add(this.iconButtonSetup);
             this.menuGroupBox2.Controls.Add(this.comboBoxProtocols);
@@ -228,8 +228,8 @@ namespace ZALNERO.Common.UI.Templates
             // menuGroupBox3
             // 
             this.menuGroupBox3.CanToggle = false;
-            this.menuGroupBox3.CaptionFormatFlag = ZALNERO.Common.UI.Templates.MenuGroupBox.FormatFlag.NoWrap;
-            this.menuGroupBox3.CaptionStyle = ZALNERO.Common.UI.Templates.MenuGroupBox.CaptionStyleEnum.None;
+            this.menuGroupBox3.CaptionFormatFlag = ZALNERO.Common.UI.MenuGroupBox.FormatFlag.NoWrap;
+            this.menuGroupBox3.CaptionStyle = ZALNERO.Common.UI.MenuGroupBox.CaptionStyleEnum.None;
             this.menuGroupBox3.CaptionTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.menuGroupBox3.Controls.Add(this.iconButtonCurrentSession);
             this.menuGroupBox3.Controls.Add(this.comboBoxSessions);

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ZALNERO.Common.UI.Messages;
 using ZALNERO.Common.UI.Properties;
 
 namespace ZALNERO.Common.UI.Templates
@@ -37,32 +36,32 @@ namespace ZALNERO.Common.UI.Templates
         /// <summary>
         /// Protected so derived screens can fill and wire these controls.
         /// </summary>
-        protected ZALNERO.Common.UI.Templates.ContentFrame contentFrame1;
-        protected ZALNERO.Common.UI.Templates.StartButton startButton1;
-        protected ZALNERO.Common.UI.Templates.MenuPanel menuPanel1;
-        protected ZALNERO.Common.UI.Templates.MenuGroupBox menuGroupBox1;
-        protected ZALNERO.Common.UI.Templates.RoundButton roundButton1;
-        protected ZALNERO.Common.UI.Templates.RoundButton roundButton2;
-        protected ZALNERO.Common.UI.Templates.RoundButton roundButton3;
-        protected ZALNERO.Common.UI.Templates.RoundButton roundButton4;
+        protected ZALNERO.Common.UI.ContentFrame contentFrame1;
+        protected ZALNERO.Common.UI.StartButton startButton1;
+        protected ZALNERO.Common.UI.MenuPanel menuPanel1;
+        protected ZALNERO.Common.UI.MenuGroupBox menuGroupBox1;
+        protected ZALNERO.Common.UI.RoundButton roundButton1;
+        protected ZALNERO.Common.UI.RoundButton roundButton2;
+        protected ZALNERO.Common.UI.RoundButton roundButton3;
+        protected ZALNERO.Common.UI.RoundButton roundButton4;
         protected MenuGroupBox menuGroupBox2;
         protected System.Windows.Forms.ComboBox comboBoxProtocols;
         protected MenuGroupBox menuGroupBox3;
         protected System.Windows.Forms.ComboBox comboBoxSessions;
-        protected Templates.IconButton iconButtonSetup;
-        protected Templates.IconButton iconButtonCurrentSession;
+        protected ZALNERO.Common.UI.IconButton iconButtonSetup;
+        protected ZALNERO.Common.UI.IconButton iconButtonCurrentSession;
         /// <summary>
         /// A Panel despite its name: it shows the instrument picture and hosts
         /// progressIndicatorTest.
         /// </summary>
         protected System.Windows.Forms.Panel labelInstrumentImage;
-        protected ZALNERO.Common.UI.Messages.ProgressIndicator progressIndicatorTest;
-        protected Templates.IconButton iconButtonExit;
-        protected Templates.IconButton iconButtonSave;
-        protected Templates.IconButton iconButtonPrint;
+        protected ZALNERO.Common.UI.ProgressIndicator progressIndicatorTest;
+        protected ZALNERO.Common.UI.IconButton iconButtonExit;
+        protected ZALNERO.Common.UI.IconButton iconButtonSave;
+        protected ZALNERO.Common.UI.IconButton iconButtonPrint;
         protected MenuGroupBox menuGroupBox5;
         protected MenuGroupBox menuGroupBox4;
-        protected Templates.IconButton iconButtonGuide;
+        protected ZALNERO.Common.UI.IconButton iconButtonGuide;
 
         #endregion
         #region Code généré par le Concepteur Windows Form
@@ -73,28 +72,28 @@ namespace ZALNERO.Common.UI.Templates
         /// </summary>
         private void InitializeComponent()
         {
-            this.contentFrame1 = new ZALNERO.Common.UI.Templates.ContentFrame();
-            this.startButton1 = new ZALNERO.Common.UI.Templates.StartButton();
-            this.menuPanel1 = new ZALNERO.Common.UI.Templates.MenuPanel();
-            this.iconButtonExit = new ZALNERO.Common.UI.Templates.IconButton();
-            this.iconButtonSave = new ZALNERO.Common.UI.Templates.IconButton();
-            this.iconButtonPrint = new ZALNERO.Common.UI.Templates.IconButton();
-            this.menuGroupBox1 = new ZALNERO.Common.UI.Templates.MenuGroupBox();
-            this.roundButton1 = new ZALNERO.Common.UI.Templates.RoundButton();
-            this.roundButton2 = new ZALNERO.Common.UI.Templates.RoundButton();
-            this.roundButton3 = new ZALNERO.Common.UI.Templates.RoundButton();
-            this.roundButton4 = new ZALNERO.Common.UI.Templates.RoundButton();
-            this.menuGroupBox2 = new ZALNERO.Common.UI.Templates.MenuGroupBox();
-            this.iconButtonSetup = new ZALNERO.Common.UI.Templates.IconButton();
+            this.contentFrame1 = new ZALNERO.Common.UI.ContentFrame();
+            this.startButton1 = new ZALNERO.Common.UI.StartButton();
+            this.menuPanel1 = new ZALNERO.Common.UI.MenuPanel();
+            this.iconButtonExit = new ZALNERO.Common.UI.IconButton();
+            this.iconButtonSave = new ZALNERO.Common.UI.IconButton();
+            this.iconButtonPrint = new ZALNERO.Common.UI.IconButton();
+            this.menuGroupBox1 = new ZALNERO.Common.UI.MenuGroupBox();
+            this.roundButton1 = new ZALNERO.Common.UI.RoundButton();
+            this.roundButton2 = new ZALNERO.Common.UI.RoundButton();
+            this.roundButton3 = new ZALNERO.Common.UI.RoundButton();
+            this.roundButton4 = new ZALNERO.Common.UI.RoundButton();
+            this.menuGroupBox2 = new ZALNERO.Common.UI.MenuGroupBox();
+            this.iconButtonSetup = new ZALNERO.Common.UI.IconButton();
             this.comboBoxProtocols = new System.Windows.Forms.ComboBox();
-            this.menuGroupBox3 = new ZALNERO.Common.UI.Templates.MenuGroupBox();
-            this.iconButtonCurrentSession = new ZALNERO.Common.UI.Templates.IconButton();
+            this.menuGroupBox3 = new ZALNERO.Common.UI.MenuGroupBox();
+            this.iconButtonCurrentSession = new ZALNERO.Common.UI.IconButton();
             this.comboBoxSessions = new System.Windows.Forms.ComboBox();
             this.labelInstrumentImage = new System.Windows.Forms.Panel();
-            this.progressIndicatorTest = new ZALNERO.Common.UI.Messages.ProgressIndicator();
-            this.menuGroupBox5 = new ZALNERO.Common.UI.Templates.MenuGroupBox();
-            this.menuGroupBox4 = new ZALNERO.Common.UI.Templates.MenuGroupBox();
-            this.iconButtonGuide = new ZALNERO.Common.UI.Templates.IconButton();
+            this.progressIndicatorTest = new ZALNERO.Common.UI.ProgressIndicator();
+            this.menuGroupBox5 = new ZALNERO.Common.UI.MenuGroupBox();
+            this.menuGroupBox4 = new ZALNERO.Common.UI.MenuGroupBox();
+            this.iconButtonGuide = new ZALNERO.Common.UI.IconButton();
             this.menuPanel1.SuspendLayout();
             this.menuGroupBox2.SuspendLayout();
             this.menuGroupBox3.SuspendLayout();
@@ -126,7 +125,7 @@ namespace ZALNERO.Common.UI.Templates
             this.menuPanel1.Margin = new System.Windows.Forms.Padding(10, 0, 0, 0);
             this.menuPanel1.Name = "menuPanel1";
             this.menuPanel1.Padding = new System.Windows.Forms.Padding(12, 8, 12, 8);
-            this.menuPanel1.RoundCorners = ZALNERO.Common.UI.Templates.Corners.BottomRight | ZALNERO.Common.UI.Templates.Corners.BottomLeft;
+            this.menuPanel1.RoundCorners = ZALNERO.Common.UI.Corners.BottomRight | ZALNERO.Common.UI.Corners.BottomLeft;
             this.menuPanel1.Size = new System.Drawing.Size(192, 40);
             this.menuPanel1.TabIndex = 2;
             this.menuPanel1.Text = "MenuPanel";
@@ -161,8 +160,8 @@ namespace ZALNERO.Common.UI.Templates
             this.iconButtonPrint.Text = "";
             // menuGroupBox1
             this.menuGroupBox1.CanToggle = false;
-            this.menuGroupBox1.CaptionFormatFlag = ZALNERO.Common.UI.Templates.MenuGroupBox.FormatFlag.NoWrap;
-            this.menuGroupBox1.CaptionStyle = ZALNERO.Common.UI.Templates.MenuGroupBox.CaptionStyleEnum.None;
+            this.menuGroupBox1.CaptionFormatFlag = ZALNERO.Common.UI.MenuGroupBox.FormatFlag.NoWrap;
+            this.menuGroupBox1.CaptionStyle = ZALNERO.Common.UI.MenuGroupBox.CaptionStyleEnum.None;
             this.menuGroupBox1.CaptionTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.menuGroupBox1.ForeColor = System.Drawing.Color.White;
             this.menuGroupBox1.Location = new System.Drawing.Point(0, 463);
@@ -213,8 +212,8 @@ namespace ZALNERO.Common.UI.Templates
             this.roundButton4.UseVisualStyleBackColor = true;
             // menuGroupBox2
             this.menuGroupBox2.CanToggle = false;
-            this.menuGroupBox2.CaptionFormatFlag = ZALNERO.Common.UI.Templates.MenuGroupBox.FormatFlag.NoWrap;
-            this.menuGroupBox2.CaptionStyle = ZALNERO.Common.UI.Templates.MenuGroupBox.CaptionStyleEnum.None;
+            this.menuGroupBox2.CaptionFormatFlag = ZALNERO.Common.UI.MenuGroupBox.FormatFlag.NoWrap;
+            this.menuGroupBox2.CaptionStyle = ZALNERO.Common.UI.MenuGroupBox.CaptionStyleEnum.None;
             this.menuGroupBox2.CaptionTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.menuGroupBox2.Controls.Add(this.iconButtonSetup);
             this.menuGroupBox2.Controls.Add(this.comboBoxProtocols);
@@ -246,8 +245,8 @@ namespace ZALNERO.Common.UI.Templates
             this.comboBoxProtocols.TabIndex = 1;
             // menuGroupBox3
             this.menuGroupBox3.CanToggle = false;
-            this.menuGroupBox3.CaptionFormatFlag = ZALNERO.Common.UI.Templates.MenuGroupBox.FormatFlag.NoWrap;
-            this.menuGroupBox3.CaptionStyle = ZALNERO.Common.UI.Templates.MenuGroupBox.CaptionStyleEnum.None;
+            this.menuGroupBox3.CaptionFormatFlag = ZALNERO.Common.UI.MenuGroupBox.FormatFlag.NoWrap;
+            this.menuGroupBox3.CaptionStyle = ZALNERO.Common.UI.MenuGroupBox.CaptionStyleEnum.None;
             this.menuGroupBox3.CaptionTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.menuGroupBox3.Controls.Add(this.iconButtonCurrentSession);
             this.menuGroupBox3.Controls.Add(this.comboBoxSessions);
@@ -302,27 +301,27 @@ namespace ZALNERO.Common.UI.Templates
             this.progressIndicatorTest.Text = "1";
             // menuGroupBox5
             this.menuGroupBox5.CanToggle = false;
-            this.menuGroupBox5.CaptionFormatFlag = ZALNERO.Common.UI.Templates.MenuGroupBox.FormatFlag.NoWrap;
-            this.menuGroupBox5.CaptionStyle = ZALNERO.Common.UI.Templates.MenuGroupBox.CaptionStyleEnum.None;
+            this.menuGroupBox5.CaptionFormatFlag = ZALNERO.Common.UI.MenuGroupBox.FormatFlag.NoWrap;
+            this.menuGroupBox5.CaptionStyle = ZALNERO.Common.UI.MenuGroupBox.CaptionStyleEnum.None;
             this.menuGroupBox5.CaptionTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.menuGroupBox5.ForeColor = System.Drawing.Color.White;
             this.menuGroupBox5.Location = new System.Drawing.Point(0, 224);
             this.menuGroupBox5.Name = "menuGroupBox5";
             this.menuGroupBox5.Padding = new System.Windows.Forms.Padding(12, 8, 12, 8);
-            this.menuGroupBox5.RoundedCorners = ZALNERO.Common.UI.Templates.Corners.BottomRight;
+            this.menuGroupBox5.RoundedCorners = ZALNERO.Common.UI.Corners.BottomRight;
             this.menuGroupBox5.Size = new System.Drawing.Size(202, 30);
             this.menuGroupBox5.TabIndex = 19;
             this.menuGroupBox5.Text = "menuGroupBox5";
             // menuGroupBox4
             this.menuGroupBox4.CanToggle = false;
-            this.menuGroupBox4.CaptionFormatFlag = ZALNERO.Common.UI.Templates.MenuGroupBox.FormatFlag.NoWrap;
-            this.menuGroupBox4.CaptionStyle = ZALNERO.Common.UI.Templates.MenuGroupBox.CaptionStyleEnum.None;
+            this.menuGroupBox4.CaptionFormatFlag = ZALNERO.Common.UI.MenuGroupBox.FormatFlag.NoWrap;
+            this.menuGroupBox4.CaptionStyle = ZALNERO.Common.UI.MenuGroupBox.CaptionStyleEnum.None;
             this.menuGroupBox4.CaptionTextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.menuGroupBox4.ForeColor = System.Drawing.Color.White;
             this.menuGroupBox4.Location = new System.Drawing.Point(0, 193);
             this.menuGroupBox4.Name = "menuGroupBox4";
             this.menuGroupBox4.Padding = new System.Windows.Forms.Padding(12, 8, 12, 8);
-            this.menuGroupBox4.RoundedCorners = ZALNERO.Common.UI.Templates.Corners.TopRight;
+            this.menuGroupBox4.RoundedCorners = ZALNERO.Common.UI.Corners.TopRight;
             this.menuGroupBox4.Size = new System.Drawing.Size(202, 30);
             this.menuGroupBox4.TabIndex = 18;
             this.menuGroupBox4.Text = "menuGroupBox4";
