@@ -128,6 +128,7 @@ namespace ZALNERO.Common.UI
             this.message = message;
             this.location = location;
             useLocation = true;
+            Text = message;
         }
 
         #endregion
