@@ -65,7 +65,8 @@ static void answer(const uint8_t *parameters, uint16_t length)
 {
 	reply[0] = (uint8_t)length;
 	reply[1] = (uint8_t)(length >> 8);
-	memcpy(reply + 2, parameters, length);
+	if (length > 0)
+		memcpy(reply + 2, parameters, length);
 	reply_length = 2 + length;
 }
 
