@@ -116,6 +116,44 @@ namespace Tests.UI
             }
         }
 
+        class DragAndDrop : ZALNERO.Common.UI.DragAndDrop
+        {
+            public void Mouse(string what, int x, int y)
+            {
+                var e = new MouseEventArgs(MouseButtons.Left, what == "move" ? 0 : 1, x, y, 0);
+                if (what == "down") OnMouseDown(e);
+                else if (what == "up") OnMouseUp(e);
+                else OnMouseMove(e);
+            }
+        }
+
+        [Fact]
+        public void DragAndDropMovesAnItemDraggedOntoTheRightPanel()
+        {
+            using (var form = new Form { Size = new Size(500, 300) })
+            {
+                var dragAndDrop = new DragAndDrop { Size = new Size(400, 200), BackColor = Color.SteelBlue, SettingLeftPanelText = "Available", SettingRightPanelText = "Selected" };
+                var item1 = new ZALNERO.Common.UI.DragAndDrop.DragAndDropItem { text = "Item 1" };
+                var item2 = new ZALNERO.Common.UI.DragAndDrop.DragAndDropItem { text = "Item 2" };
+                var item4 = new ZALNERO.Common.UI.DragAndDrop.DragAndDropItem { text = "Item 4" };
+                dragAndDrop.LeftSideDataList.AddRange(new[] { item1, item2 });
+                dragAndDrop.RightSideDataList.Add(item4);
+                form.Controls.Add(dragAndDrop);
+                form.Show();
+                // The panels and items are laid out while painting: the left panel spans x 40 to 140
+                // from y 65, the right one x 260 to 360, and each row is 24 px from y 70.
+                Assert.True(Pump.Until(() => !item1.rect.IsEmpty));
+
+                dragAndDrop.Mouse("move", 60, 80);
+                dragAndDrop.Mouse("down", 60, 80);
+                dragAndDrop.Mouse("move", 300, 90);
+                dragAndDrop.Mouse("up", 300, 90);
+
+                Assert.Equal(new[] { item2 }, dragAndDrop.LeftSideDataList);
+                Assert.Equal(new[] { item4, item1 }, dragAndDrop.RightSideDataList);
+            }
+        }
+
         [Fact]
         public void TemplatesCanBeShown()
         {

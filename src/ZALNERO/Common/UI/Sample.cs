@@ -34,24 +34,26 @@ namespace ZALNERO.Common.UI
 			Controls.Add(menu);
 			MainMenuStrip = menu;
 
+			// Labels and RadioButtons choose dark text only when they find the ContentFrame above
+			// them as their parent is set, so each container is in place before its controls.
 			TabControl tabs = new TabControl { Dock = DockStyle.Fill, CloseableTabs = true };
-			tabs.TabPages.Add(Page("Inputs", InputControls()));
-			tabs.TabPages.Add(Page("Lists", ListControls()));
-			tabs.TabPages.Add(Page("Buttons", ButtonControls()));
-			tabs.TabPages.Add(Page("Indicators", IndicatorControls()));
 			mainScreen.Controls.OfType<ContentFrame>().First().Controls.Add(tabs);
+			InputControls(Page(tabs, "Inputs"));
+			Page(tabs, "Lists").Controls.AddRange(ListControls());
+			Page(tabs, "Buttons").Controls.AddRange(ButtonControls());
+			Page(tabs, "Indicators").Controls.AddRange(IndicatorControls());
 		}
 
-		static TabPage Page(string text, Control[] controls)
+		static FlowLayoutPanel Page(TabControl tabs, string text)
 		{
-			FlowLayoutPanel flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, BackColor = Color.Transparent };
-			flow.Controls.AddRange(controls);
 			TabPage page = new TabPage(text);
+			tabs.TabPages.Add(page);
+			FlowLayoutPanel flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, BackColor = Color.Transparent };
 			page.Controls.Add(flow);
-			return page;
+			return flow;
 		}
 
-		Control[] InputControls()
+		void InputControls(FlowLayoutPanel flow)
 		{
 			TextBox number = new TextBox { RegularExpression = "^[0-9]+$", Text = "123", Width = 150 };
 			Label label = new Label { Text = "Digits only:", AutoSize = true };
@@ -63,26 +65,26 @@ namespace ZALNERO.Common.UI
 			list.Items.AddRange(new object[] { "First", "Second", "Third" });
 
 			GroupBox group = new GroupBox { Text = "GroupBox", Size = new Size(300, 110) };
-			group.Controls.Add(new RadioButton { Text = "RadioButton 1", Location = new Point(15, 35), Width = 130, Checked = true });
-			group.Controls.Add(new RadioButton { Text = "RadioButton 2", Location = new Point(15, 65), Width = 130 });
 
-			return new Control[]
+			flow.Controls.AddRange(new Control[]
 			{
 				label, number, combo, new DateTimePicker { Width = 200 }, list,
 				new RichTextBox { Text = "RichTextBox", Size = new Size(200, 80) }, group,
-			};
+			});
+			group.Controls.Add(new RadioButton { Text = "RadioButton 1", Location = new Point(15, 35), Width = 130, Checked = true });
+			group.Controls.Add(new RadioButton { Text = "RadioButton 2", Location = new Point(15, 65), Width = 130 });
 		}
 
 		static Control[] ListControls()
 		{
-			ListView listView = new ListView { View = View.Details, Size = new Size(320, 150), Sorting = SortOrder.Ascending };
+			ListView listView = new ListView { View = View.Details, Size = new Size(320, 150), Sorting = SortOrder.Ascending, HeaderStyle = ColumnHeaderStyle.Clickable };
 			listView.Columns.Add("Name", 150);
 			listView.Columns.Add("Value", 150);
 			listView.Items.Add(new ListViewItem(new[] { "Beta", "2" }));
 			listView.Items.Add(new ListViewItem(new[] { "Alpha", "3" }));
 			listView.Items.Add(new ListViewItem(new[] { "Gamma", "1" }));
 
-			DragAndDrop dragAndDrop = new DragAndDrop { Size = new Size(400, 200), SettingLeftPanelText = "Available", SettingRightPanelText = "Selected" };
+			DragAndDrop dragAndDrop = new DragAndDrop { Size = new Size(520, 220), BackColor = Color.SteelBlue, SettingLeftPanelText = "Available", SettingRightPanelText = "Selected" };
 			foreach (string text in new[] { "Item 1", "Item 2", "Item 3" })
 				dragAndDrop.LeftSideDataList.Add(new DragAndDrop.DragAndDropItem { text = text });
 			dragAndDrop.RightSideDataList.Add(new DragAndDrop.DragAndDropItem { text = "Item 4" });
