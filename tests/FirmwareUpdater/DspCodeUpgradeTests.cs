@@ -50,9 +50,14 @@ namespace Tests.FirmwareUpdater
         [Fact]
         public void ImageOfAnotherCodeTypeOrTruncatedIsRefused()
         {
-            var upgrade = new DspCodeUpgrade(CodeType.DspCodeImp, new RecordingCommunication());
+            var comm = new RecordingCommunication();
+            var upgrade = new DspCodeUpgrade(CodeType.DspCodeImp, comm);
             Assert.Throws<FormatException>(() => upgrade.Load(LoaderImage(DspCodeType.Calib), null));
             Assert.Throws<FormatException>(() => upgrade.Load(LoaderImage(DspCodeType.Imp, 20), null));
+
+            upgrade.Send();
+            Assert.Empty(comm.Commands);
+            Assert.Null(upgrade.FileFirmwareVersion);
         }
     }
 }

@@ -14,16 +14,21 @@ namespace Tests.FirmwareUpdater
 
         static string Record(string countAddressType, string data) => ":" + countAddressType + data + "00\r\n";
 
-        [Fact]
-        public void HexImageIsSplitIntoMainAndUiImages()
+        static MemoryStream HexImage()
         {
             string header = string.Concat(Encoding.ASCII.GetBytes(UiHeader).Select(b => b.ToString("X2")));
             string hex = Record("04000000", "01020304") + Record("02000800", "AABB")
                 + Record("02000004", "6600") + Record("1A000000", header) + ":00000001FF\r\n";
+            return new MemoryStream(Encoding.ASCII.GetBytes(hex));
+        }
+
+        [Fact]
+        public void HexImageIsSplitIntoMainAndUiImages()
+        {
             var comm = new RecordingCommunication();
             var upgrade = new McuCodeUpgrade(comm);
 
-            upgrade.Load(new MemoryStream(Encoding.ASCII.GetBytes(hex)), new Version(9, 9));
+            upgrade.Load(HexImage(), new Version(9, 9));
             var date = new DateTime(2024, 5, 6, 7, 8, 10);
             Assert.Equal(new Version(3, 4, VersionFormatter.ToRawDate(date), VersionFormatter.ToRawTime(date)), upgrade.FileFirmwareVersion);
             Assert.Equal(10 + UiHeader.Length, upgrade.CalculateChangedSize());
@@ -43,6 +48,7 @@ namespace Tests.FirmwareUpdater
             var comm = new RecordingCommunication();
             var upgrade = new McuCodeUpgrade(comm);
 
+            upgrade.Load(HexImage(), null);
             upgrade.Load(new MemoryStream(binary), new Version(1, 5));
             Assert.Equal(new Version(1, 5), upgrade.FileFirmwareVersion);
 

@@ -106,21 +106,23 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 			// length plus 4 bytes; the length field itself is written by BitConverter in machine
 			// byte order.
 			int dataLength = (int)data.Length;
-			m_data = new MemoryStream(dataLength + 4);
-			m_data.Write(BitConverter.GetBytes(dataLength), 0, 4);
+			MemoryStream loaded = new MemoryStream(dataLength + 4);
+			loaded.Write(BitConverter.GetBytes(dataLength), 0, 4);
 
-			StreamTools.Copy(data, m_data);
+			StreamTools.Copy(data, loaded);
 
 			DspCodeType codeType;
 			// The file stream is re-read here from position 0 after the copy, and
 			// ReadPartialMemoryBlock leaves it at 0 again.
-			FileFirmwareVersion = FindDspVersion(data, out codeType);
-			// A file for a different processor type is rejected, but only after m_data already
-			// holds it, so a failed Load still leaves the data in place to be sent.
+			Version fileVersion = FindDspVersion(data, out codeType);
+			// A file for a different processor type, or a truncated one, is rejected before its
+			// data and version are taken over.
 			if (DspCodeType != codeType)
 			{
 				throw new FormatException("Firmware file is not of type: " + DspCodeType);
 			}
+			FileFirmwareVersion = fileVersion;
+			m_data = loaded;
 		}
 		/// <summary>
 		/// Send the data to the hardware

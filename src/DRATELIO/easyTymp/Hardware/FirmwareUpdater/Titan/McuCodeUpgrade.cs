@@ -107,6 +107,8 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 			else
 			{ // note: version is wrong, but this does not matter.
 				this.dataMain = new MemoryStream(dataLength);
+				this.dataUi = null;
+				this.dataUnicodeFonts = null;
 				StreamTools.Copy(data, this.dataMain);
 				this.FileFirmwareVersion = version;
 			}
@@ -161,7 +163,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 		{
 			DateTime dt;
 			if (!DateTime.TryParse(new string(Encoding.ASCII.GetChars(buffer, 0, 20)),
-				NumberFormatInfo.InvariantInfo, DateTimeStyles.AssumeLocal, out dt))
+				DateTimeFormatInfo.InvariantInfo, DateTimeStyles.AssumeLocal, out dt))
 				return null;
 
 			int mcu;
@@ -246,11 +248,17 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 			// erases.
 			extraTime = (int)data.Length / 100; // one extra millisecond for every 100 bytes
 
-			// The handler is set only for the memory-init command and cleared at once so later
-			// commands use the default timeout.
+			// The handler is set only for the memory-init command and cleared at once, even when it
+			// fails, so later commands use the default timeout.
 			comm.TimeoutHandler = TimeoutHandler;
-			comm.SendCommand((ushort)0x0405, ref param);
-			comm.TimeoutHandler = null;
+			try
+			{
+				comm.SendCommand((ushort)0x0405, ref param);
+			}
+			finally
+			{
+				comm.TimeoutHandler = null;
+			}
 
 			// Find out howlarge the exchange size can be of this hardware
 			int dataGramSize = comm.DataOutSize;

@@ -230,7 +230,8 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 		/// </summary>
 		public void Send()
 		{
-			Detected = comm.Connect(serial);
+			// Without the information that Init reads, the device counts as not detected.
+			Detected = null != originalHardwareInformation && comm.Connect(serial);
 			if (!Detected)
 			{
 				return;
@@ -258,8 +259,14 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 					// treats a missing reply as success, since the device may drop off here.
 					param.Write<short>(0);
 					comm.TimeoutHandler = DummyTimeHandler;
-					comm.SendCommand((ushort)Command.CpuFlashEnableDisable, ref param);
-					comm.TimeoutHandler = null;
+					try
+					{
+						comm.SendCommand((ushort)Command.CpuFlashEnableDisable, ref param);
+					}
+					finally
+					{
+						comm.TimeoutHandler = null;
+					}
 
 					// send dspcode
 					foreach (IFirmwareUpgrade i in DspUpgrade)
@@ -275,8 +282,14 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 					// Argument 1 releases the processors after the DSP code is written.
 					param.Write<short>(1);
 					comm.TimeoutHandler = DummyTimeHandler;
-					comm.SendCommand((ushort)Command.CpuFlashEnableDisable, ref param);
-					comm.TimeoutHandler = null;
+					try
+					{
+						comm.SendCommand((ushort)Command.CpuFlashEnableDisable, ref param);
+					}
+					finally
+					{
+						comm.TimeoutHandler = null;
+					}
 
 					// now that the dspcode is transfered compile the versionchanges
 					VersionChangeBits versionChanges = 0;
@@ -335,12 +348,14 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 				}
 				catch (DeviceNotFoundException dnfe)
 				{
+					comm.Disconnect();
 					throw dnfe;
 				}
 				catch (Exception)
 				{
 					if (retry == 9)
 					{
+						comm.Disconnect();
 						throw;
 					}
 				}
@@ -424,7 +439,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 		{
 			get
 			{
-				return originalHardwareInformation.Manufacturer;
+				return originalHardwareInformation?.Manufacturer;
 			}
 			set
 			{
@@ -439,7 +454,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 		{
 			get
 			{
-				return originalHardwareInformation.Product;
+				return originalHardwareInformation?.Product;
 			}
 			set
 			{
@@ -467,7 +482,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 		{
 			get
 			{
-				return originalHardwareInformation.Pid;
+				return originalHardwareInformation?.Pid ?? 0;
 			}
 			set
 			{
@@ -580,8 +595,9 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 			}
 			catch (Exception ex)
 			{
-				// Failures are only shown to the user; the instance stays usable with
+				// Failures are shown to the user; the instance then counts as not detected, with
 				// originalHardwareInformation left null.
+				Detected = false;
 				MessageBox.Show("Error: " + ex.Message);
 			}
 			comm.Disconnect();
