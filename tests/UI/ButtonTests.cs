@@ -50,6 +50,59 @@ namespace Tests.UI
 
             button.Image = null;
             Assert.Null(button.Image);
+            IntPtr handle = button.Handle;
+            button.AutoSize = true;
+            Assert.Equal(new Size(24, 24), button.Size);
+            button.ImageList = new ImageList();
+            button.ImageIndex = -1;
+        }
+
+        class StartButton : ZALNERO.Common.UI.StartButton
+        {
+            public void Press(Keys key)
+            {
+                OnKeyDown(new KeyEventArgs(key));
+                OnKeyUp(new KeyEventArgs(key));
+            }
+        }
+
+        class PauseButton : ZALNERO.Common.UI.PauseButton
+        {
+            public void Press(Keys key)
+            {
+                OnKeyDown(new KeyEventArgs(key));
+                OnKeyUp(new KeyEventArgs(key));
+            }
+        }
+
+        [Fact]
+        public void StartAndPauseButtonsClickOnceFromTheKeyboardWhereverThePointerIs()
+        {
+            using (var form = new Form())
+            {
+                var start = new StartButton { DialogResult = DialogResult.OK };
+                var pause = new PauseButton { Location = new Point(0, 100) };
+                form.Controls.AddRange(new Control[] { start, pause });
+                form.Show();
+                int clicks = 0;
+                start.Click += (sender, e) => clicks++;
+                pause.Click += (sender, e) => clicks++;
+
+                Cursor.Position = form.PointToScreen(new Point(form.ClientSize.Width - 1, form.ClientSize.Height - 1));
+                start.PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                pause.Press(Keys.Enter);
+                Assert.Equal(2, clicks);
+
+                foreach (var (button, press) in new (Control, Action<Keys>)[] { (start, start.Press), (pause, pause.Press) })
+                {
+                    Cursor.Position = button.PointToScreen(new Point(button.Width / 2, 10));
+                    Application.DoEvents();
+                    clicks = 0;
+                    press(Keys.Space);
+                    Assert.Equal(1, clicks);
+                }
+            }
         }
     }
 }

@@ -26,6 +26,19 @@ namespace Tests.UI
         }
 
         [Fact]
+        public void DesignerDefaultsAreTheValuesOfANewControl()
+        {
+            var controls = new (Control, string)[]
+            {
+                (new ZALNERO.Common.UI.GradientForm(), "Angle"), (new ZALNERO.Common.UI.GradientUserControl(), "Angle"),
+                (new ZALNERO.Common.UI.ProgressIndicatorEx(), "MaxValue"), (new ZALNERO.Common.UI.Label(), "SubIndicatorItem01"),
+                (new ZALNERO.Common.UI.Label(), "SubTextColor"),
+            };
+            foreach (var (control, property) in controls)
+                Assert.False(System.ComponentModel.TypeDescriptor.GetProperties(control)[property].ShouldSerializeValue(control), property);
+        }
+
+        [Fact]
         public void SerializerRoundTripsObjectsAndFonts()
         {
             var setting = (Setting)Serializer.XmlDeserialize(Serializer.XmlSerialize(new Setting { Name = "gain", Level = 7 }), typeof(Setting));

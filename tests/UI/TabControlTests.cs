@@ -35,13 +35,17 @@ namespace Tests.UI
                 Pump.Until(() => tabs.IsHandleCreated);
 
                 bool cancel = true;
+                int closed = 0;
                 tabs.ClosingTab += (sender, e) => e.Cancel = cancel;
+                tabs.CloseTab += () => closed++;
                 tabs.ClickCloseBox();
                 Assert.Equal(3, tabs.TabPages.Count);
+                Assert.Equal(0, closed);
 
                 cancel = false;
                 tabs.ClickCloseBox();
                 Assert.Equal(2, tabs.TabPages.Count);
+                Assert.Equal(1, closed);
                 Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), page => page.Text == "one");
             }
         }

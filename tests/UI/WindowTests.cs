@@ -69,9 +69,11 @@ namespace Tests.UI
         [Fact]
         public void SplashShowsItsMessageAndEndsItsThread()
         {
-            foreach (Splash splash in new[] { new Splash((Control)null, "Loading"), new Splash(new System.Drawing.Point(10, 10), "Loading") })
+            foreach (Splash splash in new[] { new Splash((Control)null, "Wait"), new Splash(new System.Drawing.Point(10, 10), "Wait") })
             {
-                splash.Show();
+                splash.Message = "Loading";
+                Assert.Equal("Loading", splash.Text);
+                splash.Show(new System.Drawing.Point(5, 5));
                 Assert.True(splash.IsRunning);
                 Assert.Equal("Loading", splash.Text);
                 var closed = (ManualResetEvent)typeof(Splash).GetField("closed", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(splash);

@@ -120,6 +120,7 @@ namespace ZALNERO.Common.UI
             brush.InterpolationColors = b;
 
             g.FillPath(brush, path);
+            brush.Dispose();
             path.Dispose();
         }
 

@@ -149,6 +149,7 @@ namespace ZALNERO.Common.UI
             this.selectedHoverItem = -1;
             this.DropDownStyle = ComboBoxStyle.DropDownList;
             base.DrawMode = DrawMode.OwnerDrawFixed;
+            this.SetStyle(ControlStyles.UserPaint, true);
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             base.BackColor = Color.Transparent;

@@ -45,7 +45,7 @@ namespace ZALNERO.Common.UI
 
             // -------------------
             // string constants
-            public const string DefaultSize = "761,610";
+            public const string DefaultSize = "793,610";
 
             /// <summary>
             /// Left, top, right, bottom: 10 is StartButton.MarginLeft and 13 is MarginRight. Update

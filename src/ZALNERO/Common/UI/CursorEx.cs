@@ -14,13 +14,19 @@ namespace ZALNERO.Common.UI
         public static Cursor Convert(Byte[] resource)
         {
             // LoadCursorFromFile only takes a path, so the bytes go to a temp file first. The
-            // handle stays valid after the file is deleted.
+            // handle stays valid after the file is deleted, which happens even when loading fails.
             String tempFile = Path.GetTempFileName();
 
-            File.WriteAllBytes(tempFile, resource); // Retrieve a byte array for the cursor resource
-            Cursor cursor = new Cursor(LoadCursorFromFile(tempFile)); //call the api
-            File.Delete(tempFile);
-            return cursor; //returns a standard Cursor object
+            try
+            {
+                File.WriteAllBytes(tempFile, resource); // Retrieve a byte array for the cursor resource
+                Cursor cursor = new Cursor(LoadCursorFromFile(tempFile)); //call the api
+                return cursor; //returns a standard Cursor object
+            }
+            finally
+            {
+                File.Delete(tempFile);
+            }
         }
 
         public static Cursor Load(String filename)

@@ -550,6 +550,7 @@ namespace ZALNERO.Common.UI
             else if (mouseOverItem != null && mouseOverItem.mouseOver == true)
             {
                 mouseOverItem.mouseOver = false;
+                mouseOverItem = null;
                 Invalidate();
             }
             // Leaving both panels drops the placeholders, so a release outside them changes no

@@ -27,7 +27,7 @@ namespace ZALNERO.Common.UI
 		#region Public Properties
 
 		[Description("The angle of the gradient")]
-		[DefaultValue(270)]
+		[DefaultValue(90)]
 		[Category("Gradient")]
 		public int Angle
 		{

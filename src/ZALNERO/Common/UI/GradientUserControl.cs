@@ -26,7 +26,7 @@ namespace ZALNERO.Common.UI
         #region Public Properties
 
         [Description("The angle of the gradient in degrees")]
-        [DefaultValue(270)]
+        [DefaultValue(90)]
         [Category("Gradient")]
         public int Angle
         {

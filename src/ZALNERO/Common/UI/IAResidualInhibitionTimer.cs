@@ -402,6 +402,11 @@ namespace ZALNERO.Common.UI
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				T.Dispose();
+				F.Dispose();
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();

@@ -228,11 +228,11 @@ namespace ZALNERO.Common.UI
 			{
 				base.ImageIndex = value;
 
-				// Without an image list the shadow bitmap is left as it was. An index outside the
-				// list makes the collection indexer throw.
+				// Without an image list the shadow bitmap is left as it was. Index -1 clears it; any
+				// other index outside the list makes the collection indexer throw.
 				if (this.ImageList != null)
 				{
-					if (this.ImageList.Images[value] != null && this.Image != null)
+					if (value != -1 && this.ImageList.Images[value] != null && this.Image != null)
 					{
 						this.shadowBitmap = Filters.ConvertToMonocrome((Bitmap)this.ImageList.Images[value], Colors.ShadowDark);
 					}
@@ -825,9 +825,9 @@ namespace ZALNERO.Common.UI
 		/// <returns>The size</returns>
 		private SizeF CalcPreferredSize()
 		{
-			// The preferred size is the image size alone, with no room for text or padding. Image
-			// must not be null here.
-			return this.Image.Size;
+			// The preferred size is the image size alone, with no room for text or padding.
+			// Without an image the size stays as it is.
+			return this.Image == null ? this.Size : this.Image.Size;
 		}
 
 		/// <summary>
@@ -880,6 +880,7 @@ namespace ZALNERO.Common.UI
 
 			// Rebuilt on every resize from the same inner rectangle and corner value 2 that the
 			// overlays use.
+			this.borderPath.Dispose();
 			this.borderPath = Shapes.GetRectanglePath(this.innerRectangle, Corners.All, 2);
 		}
 	}

@@ -444,7 +444,7 @@ namespace ZALNERO.Common.UI
 		[Browsable(true)]
 		[Category("Appearance")]
 		[Description("Set if SubIndicator item 1 color. True = Green. False = Light Pink")]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
 		public bool SubIndicatorItem01
 		{
 			get
@@ -526,7 +526,7 @@ namespace ZALNERO.Common.UI
 		}
 
 		[Browsable(true)]
-        [DefaultValue(typeof(Color), "Black")]
+        [DefaultValue(typeof(Color), "DarkGray")]
         [Description("The color of the SubText")]
 		[Category("Appearance")]
 		public Color SubTextColor
@@ -716,7 +716,7 @@ namespace ZALNERO.Common.UI
 
 		public override Size GetPreferredSize(Size proposedSize)
 		{
-			// This Graphics object is created on every measure call.
+			// This Graphics object is created on every measure call and disposed after it.
 			Graphics g = CreateGraphics();
 			StringFormat sf = new StringFormat(StringFormat.GenericDefault) { Trimming = StringTrimming.None, HotkeyPrefix = hotkeyPrefix };
 		    sf.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
@@ -731,6 +731,8 @@ namespace ZALNERO.Common.UI
 			// width pixel makes up for it so the last glyph is not clipped. AutoSize measures as a
 			// single line.
 			Size preferredSize = Size.Truncate(g.MeasureString(Text, Font, proposedSize, sf));
+			sf.Dispose();
+			g.Dispose();
 			preferredSize.Width++;
 			return preferredSize;
 		}

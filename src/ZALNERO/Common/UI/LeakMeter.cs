@@ -185,7 +185,7 @@ namespace ZALNERO.Common.UI
 			this.Width = defaultWidth;
 			this.Height = defaultHeight;
 			this.Size = new Size( defaultWidth, defaultHeight );
-			base.Value = ( Maximum - Minimum ) / 2;
+			base.Value = ( Maximum + Minimum ) / 2;
 			Font = Fonts.Normal;
 
 			base.BackColor = Color.Transparent;

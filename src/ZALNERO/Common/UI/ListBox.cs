@@ -217,6 +217,7 @@ namespace ZALNERO.Common.UI
          GraphicsPath path = Shapes.GetRectanglePath(ClientRectangle, Corners.All, 3);
 
          g.FillPath(backgroundBrush, path);
+         path.Dispose();
 
          // Restored so item drawing is not antialiased.
          g.SmoothingMode = SmoothingMode.Default;

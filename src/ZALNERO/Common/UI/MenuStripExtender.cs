@@ -96,7 +96,10 @@ namespace ZALNERO.Common.UI
 			// The divider starts 24 pixels in so it clears the image column.
 			r.Width -= imageOffset;
 			r.Offset(imageOffset, 0);
-			g.FillRectangle(new SolidBrush(Colors.GreenLight), r);
+			using (SolidBrush brush = new SolidBrush(Colors.GreenLight))
+			{
+				g.FillRectangle(brush, r);
+			}
 
 			Pen p = new Pen(Colors.GreenMedium, deviderWidth);
 			g.DrawLine(p, r.X + deviderOffset, y, r.X + r.Width, y);

@@ -20,6 +20,8 @@ namespace ZALNERO.Common.UI
 
 		bool pressed = false;
 		bool paintHighlight = false;
+		// Set for a click from the keyboard or PerformClick, which counts wherever the pointer is.
+		bool keyboardClick = false;
 		private bool reflex = true;
 		private HotkeyPrefix	hotkeyPrefix = HotkeyPrefix.Show;
 		// Custom created properties
@@ -334,6 +336,7 @@ namespace ZALNERO.Common.UI
 			// cannot take focus or is disabled.
 			if(this.CanSelect && Enabled)
 			{
+				keyboardClick = true;
 				this.OnClick(EventArgs.Empty);
 			}
 		}
@@ -350,10 +353,14 @@ namespace ZALNERO.Common.UI
 		protected override void OnKeyDown(KeyEventArgs ke)
 		{
 			// KeyData includes modifiers, so only a bare Enter or Space activates the button.
-			// Shift+Space does not.
-			if (ke.KeyData == Keys.Return || ke.KeyData == Keys.Space)
+			// Shift+Space does not. Space clicks once, on key up, through the base button.
+			if (ke.KeyData == Keys.Return)
 			{
 				PerformClick();
+			}
+			else if (ke.KeyData == Keys.Space)
+			{
+				keyboardClick = true;
 			}
 			base.OnKeyDown (ke);
 		}
@@ -374,11 +381,12 @@ namespace ZALNERO.Common.UI
 
 		protected override void OnClick(EventArgs e)
 		{
-			// Check if the mouse is in the area
-			if(!Mouse.IsMouseInArea(this, clickRectangle, MousePosition))
+			// A mouse click counts only inside the area
+			if(!keyboardClick && !Mouse.IsMouseInArea(this, clickRectangle, MousePosition))
 			{
 				return;
 			}
+			keyboardClick = false;
 
 			// A DialogResult other than None is copied to the containing form before Click is
 			// raised. On a modal form this closes it once click handling returns.

@@ -180,8 +180,8 @@ namespace ZALNERO.Common.UI
 
 		[Category( "Data" )]
 		[Browsable( true )]
-		[Description( "The overall time. Default is 20" )]
-		[DefaultValue( 20 )]
+		[Description( "The overall time. Default is 10" )]
+		[DefaultValue( 10 )]
 		public int MaxValue
 		{
 			get

@@ -49,7 +49,9 @@ namespace ZALNERO.Common.UI
             set
             {
                 message = value;
-                splashForm.Text = message;
+                // Through the Text setter, which keeps it for Show and marshals it to a running
+                // splash.
+                Text = message;
             }
         }
 
@@ -68,7 +70,7 @@ namespace ZALNERO.Common.UI
         {
             get
             {
-                return splashForm.Text;
+                return splashFormText;
             }
             set
             {
@@ -198,14 +200,17 @@ namespace ZALNERO.Common.UI
         public void Show(Point point)
         {
             if (splashForm != null) { return; }
-            // Requires a non-null parent: the point is offset by the parent's location and the
-            // parent's size is used.
-            parentRectangle = new Rectangle(
-                point.X + parent.Location.X,
-                point.Y + parent.Location.Y,
-                parent.Width,
-                parent.Height
-                );
+            // The point is offset by the parent's location and the parent's size is used. Without
+            // a parent the point is not used, and the splash is placed as Show places it.
+            if (parent != null)
+            {
+                parentRectangle = new Rectangle(
+                    point.X + parent.Location.X,
+                    point.Y + parent.Location.Y,
+                    parent.Width,
+                    parent.Height
+                    );
+            }
 
             var thread = new Thread(SplashThread)
             {

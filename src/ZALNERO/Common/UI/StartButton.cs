@@ -291,6 +291,8 @@ namespace ZALNERO.Common.UI
         private bool reflex = true;
         private bool pressed = false;
         private bool paintHighlight = false;
+        // Set for a click from the keyboard or PerformClick, which counts wherever the pointer is.
+        private bool keyboardClick = false;
         private bool isDefault;
         private System.Drawing.Rectangle clickRectangle;
         private System.Drawing.Rectangle innerRectangle;
@@ -359,10 +361,11 @@ namespace ZALNERO.Common.UI
 
         public void PerformClick()
         {
-            // OnClick raises Click only while Mouse.IsMouseInArea accepts the cursor for
-            // clickRectangle. This applies to keyboard and mnemonic clicks as well.
+            // Keyboard, mnemonic and default-button clicks come through here and count wherever
+            // the cursor is; a mouse click counts only inside clickRectangle.
             if (CanSelect && Enabled)
             {
+                keyboardClick = true;
                 OnClick(System.EventArgs.Empty);
             }
         }
@@ -375,10 +378,15 @@ namespace ZALNERO.Common.UI
 
         protected override void OnKeyDown(KeyEventArgs ke)
         {
-            // Exact KeyData match, so Enter or Space held with a modifier does not click.
-            if (ke.KeyData == Keys.Enter || ke.KeyData == Keys.Space)
+            // Exact KeyData match, so Enter or Space held with a modifier does not click. Space
+            // clicks once, on key up, through the base button.
+            if (ke.KeyData == Keys.Enter)
             {
                 PerformClick();
+            }
+            else if (ke.KeyData == Keys.Space)
+            {
+                keyboardClick = true;
             }
             base.OnKeyDown(ke);
         }
@@ -396,7 +404,8 @@ namespace ZALNERO.Common.UI
 
         protected override void OnClick(System.EventArgs e)
         {
-            if (!Mouse.IsMouseInArea(this, clickRectangle, Control.MousePosition)) { return; }
+            if (!keyboardClick && !Mouse.IsMouseInArea(this, clickRectangle, Control.MousePosition)) { return; }
+            keyboardClick = false;
 
             if (this.Parent != null && DialogResult != DialogResult.None)
             {

@@ -320,8 +320,10 @@ namespace ZALNERO.Common.UI
                         // A handler can set Cancel to keep the page open.
                         if (ClosingTab != null) ClosingTab(this, c);
                         if (!c.Cancel)
+                        {
                             TabPages.Remove(SelectedTab);
-                        if (CloseTab != null) CloseTab();
+                            if (CloseTab != null) CloseTab();
+                        }
                         Invalidate();
                     }
                 }
