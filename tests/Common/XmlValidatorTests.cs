@@ -35,6 +35,10 @@ namespace Tests.Common
             var invalid = new XmlValidator(Write("<Item><Name>a</Name><Count>three</Count></Item>"), schema);
             Assert.False(invalid.Validate());
             Assert.Contains(invalid.GetErrors().Cast<string>(), error => error.Contains("Count"));
+
+            var next = new XmlValidator(Write("<Item><Name>b</Name><Count>4</Count></Item>"), schema);
+            Assert.True(next.Validate());
+            Assert.Empty(next.GetErrors());
         }
 
         [Fact]
@@ -44,6 +48,7 @@ namespace Tests.Common
             Assert.True(XmlValidator.ValidateFragment(new Item { Name = "a", Count = 3 }, schema));
             Assert.False(XmlValidator.ValidateFragment(new Item { Count = 3 }, schema));
             Assert.False(XmlValidator.ValidateFragment(null, schema));
+            Assert.False(XmlValidator.ValidateFragment(new Item { Name = "a", Count = 3 }, Write("not a schema")));
         }
     }
 }

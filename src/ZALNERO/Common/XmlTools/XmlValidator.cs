@@ -19,13 +19,12 @@ namespace ZALNERO.Common.XmlTools
 		readonly string schemaPath;
 		readonly string fileName;
 		/// <summary>
-		/// Shared by all instances; the constructor resets it to true, so a new validator resets
-		/// the result of any other.
+		/// The result of this validator; the constructor sets it to true.
 		/// </summary>
-		static bool isValid;
+		bool isValid;
 		/// <summary>
 		/// The list is static, so every validator instance and both static methods share one error
-		/// collection; only ValidateFragment clears it.
+		/// collection; a new validator and ValidateFragment clear it.
 		/// </summary>
 		static readonly ArrayList errors = new ArrayList();
 
@@ -35,6 +34,7 @@ namespace ZALNERO.Common.XmlTools
 			this.schemaPath = schemaFileName;
 		
 			isValid = true;
+			errors.Clear ();
 		}
 
 
@@ -165,17 +165,20 @@ namespace ZALNERO.Common.XmlTools
 				}
 
 			} catch (XmlException ex) {
+				valid = false;
 				Trace.WriteLine ("ValidateFragment: XmlException: " + ex.Message);
 			} catch (XmlSchemaException ex) {
+				valid = false;
 				Trace.WriteLine ("ValidateFragment: XmlSchemaException: " + ex.Message);
 			} catch (Exception ex) {
+				valid = false;
 				Trace.WriteLine ("ValidateFragment: GeneralException: " + ex.Message);
 			}
 
 			return valid;
 		}
 
-		static void ValidationCallBack (object sender, ValidationEventArgs args)
+		void ValidationCallBack (object sender, ValidationEventArgs args)
 		{
 			isValid = false;
 			errors.Add (args.Message);
