@@ -489,10 +489,12 @@ namespace ZALNERO.Common.UI
                     }
                 }
 
-                // Assigning SelectedIndex raises this handler again. When the index did not move,
-                // the base control raises nothing, so the recursion stops after one extra call.
-                this.SelectedIndex = index;
-                base.OnSelectedIndexChanged(e);
+                // Assigning a new SelectedIndex raises this handler again, which tells the
+                // subscribers once, for the index the selection moved to.
+                if (index != this.SelectedIndex)
+                    this.SelectedIndex = index;
+                else
+                    base.OnSelectedIndexChanged(e);
             }
         }
 

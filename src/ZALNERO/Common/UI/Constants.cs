@@ -470,7 +470,7 @@ namespace ZALNERO.Common.UI
 
             // -------------------
             // string constants
-            public const string Size = "100,18";
+            public const string Size = "110,18";
 
             public const string Margin = "0,0,0,0";
         }

@@ -636,6 +636,7 @@ namespace ZALNERO.Common.UI
                 GraphicsPath path = Shapes.GetRectanglePath(new RectangleF(ghostItem.rect.Location.X + 2, ghostItem.rect.Location.Y + 1, ghostItem.rect.Width - 4, ghostItem.rect.Height - 2), Corners.All, 4);
                 using (Brush brush = new SolidBrush(dragColor))
                     g.FillPath(brush, path);
+                path.Dispose();
                 Rectangle textRect = new Rectangle(
                     (int)(ghostItem.rect.Location.X + 4),
                     (int)(ghostItem.rect.Location.Y + 1),
@@ -685,6 +686,7 @@ namespace ZALNERO.Common.UI
                 GraphicsPath path = Shapes.GetRectanglePath(new RectangleF(pos.Location.X + 2, pos.Location.Y + 1, pos.Width - 4, pos.Height - 2), Corners.All, 4);
                 using (Brush brush = new SolidBrush(placeholderColor))
                     g.FillPath(brush, path);
+                path.Dispose();
             }
             else
             {
@@ -700,6 +702,7 @@ namespace ZALNERO.Common.UI
                 GraphicsPath path = Shapes.GetRectanglePath(new RectangleF(pos.Location.X + 2, pos.Location.Y + 1, pos.Width - 4, pos.Height - 2), Corners.All, 4);
                 using (Brush brush = new SolidBrush(background))
                     g.FillPath(brush, path);
+                path.Dispose();
                 Rectangle textRect = new Rectangle(
                     (int)(pos.Location.X + 4),
                     (int)(pos.Location.Y + 1),
@@ -725,6 +728,7 @@ namespace ZALNERO.Common.UI
             GraphicsPath path = Shapes.GetRectanglePath(rect, corners, cornerRadius);
             using (Brush brush = new SolidBrush(BackColor))
                 g.FillPath(brush, path);
+            path.Dispose();
         }
         private void DrawLeftPanel(Graphics g, Rectangle rect)
         {
@@ -745,6 +749,7 @@ namespace ZALNERO.Common.UI
             GraphicsPath pathLeft = Shapes.GetRectanglePath(leftPanel, Corners.All, 5);
             using (Brush brush = new SolidBrush(leftPanelColor))
                 g.FillPath(brush, pathLeft);
+            pathLeft.Dispose();
         }
         private void DrawRightPanel(Graphics g, Rectangle rect)
         {
@@ -760,6 +765,7 @@ namespace ZALNERO.Common.UI
             GraphicsPath pathRight = Shapes.GetRectanglePath(rightPanel, Corners.All, 5);
             using (Brush brush = new SolidBrush(rightPanelColor))
                 g.FillPath(brush, pathRight);
+            pathRight.Dispose();
         }
         #endregion
 

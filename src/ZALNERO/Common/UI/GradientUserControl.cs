@@ -19,7 +19,7 @@ namespace ZALNERO.Common.UI
         private Color _backColor2 = Colors.BackgroundColorLight;
         private int _angle = 90;
         private Rectangle innerRectangle;
-        private const string font = "Tahoma; 11px";
+        private const string font = "Tahoma, 11px";
 
         #endregion
 

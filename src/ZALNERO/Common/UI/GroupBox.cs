@@ -314,6 +314,7 @@ namespace ZALNERO.Common.UI
             // Only Auto reads the container. Every other value sets fixed colours.
             ptype = value;
             SetColors();
+            CalcRectangles();
             Invalidate();
          }
       }

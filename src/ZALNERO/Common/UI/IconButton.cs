@@ -210,6 +210,10 @@ namespace ZALNERO.Common.UI
 				base.Image = value;
 				// The shadow is rebuilt on every image change. The cast requires the image to be a
 				// Bitmap; any other Image type throws InvalidCastException.
+				if (this.shadowBitmap != null)
+				{
+					this.shadowBitmap.Dispose();
+				}
 				this.shadowBitmap = Filters.ConvertToMonocrome((Bitmap)value, Colors.ShadowDark);
 			}
 		}

@@ -602,7 +602,7 @@ namespace ZALNERO.Common.UI
 						g.SetClip(r);
 						g.ClipBounds.Offset(-1, -1);
 						
-						using (Pen p = new Pen(new SolidBrush(borderColor), borderWidth))
+						using (Pen p = new Pen(borderColor, borderWidth))
 						{
 							g.DrawPath(p, path);
 						}
@@ -612,7 +612,7 @@ namespace ZALNERO.Common.UI
 					
 					if (BorderStyle == BorderStyle.FixedSingle)
 					{
-						using (Pen p = new Pen(new SolidBrush(borderColor), borderWidth))
+						using (Pen p = new Pen(borderColor, borderWidth))
 						{
 							g.DrawPath(p, path);
 						}
@@ -851,6 +851,7 @@ namespace ZALNERO.Common.UI
 					Shapes.DrawText(g, bounds, subText, font, HorizontalAlignment.Center,
 						subTextColor, true, true);
 				}
+				font.Dispose();
 			}
 		}
 

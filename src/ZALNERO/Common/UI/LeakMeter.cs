@@ -46,6 +46,7 @@ namespace ZALNERO.Common.UI
 			set
 			{
 				backColor = value;
+				base.BackColor = value;
 				Invalidate();
 			}
 		}

@@ -175,8 +175,8 @@ namespace ZALNERO.Common.UI
 			EnsurePropertyExists(reference).ToolStripItem = value;
 			if (value != null)
 			{
-				// The handler is added on every call with a non-null value, so repeated calls
-				// attach it more than once, while clearing removes it only once.
+				// Removed first, so repeated calls attach the handler only once.
+				reference.Paint -= OnPaintItem;
 				reference.Paint += OnPaintItem;
 				// An exact type check, so ToolStripMenuItem subclasses take the else branch.
 				if (reference.GetType() == typeof(ToolStripMenuItem))

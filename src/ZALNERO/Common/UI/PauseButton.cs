@@ -261,12 +261,14 @@ namespace ZALNERO.Common.UI
 			g.FillPath(brush, path);
 			// Dispose the Brush
 			brush.Dispose();
+			path.Dispose();
 
 			// Draw the outline
 			path = Shapes.GetRectanglePath(buttonRectangle, Corners.All, 5);
-			Pen buttonPen = new Pen(new SolidBrush(Color.White), 2.5f);
+			Pen buttonPen = new Pen(Color.White, 2.5f);
 			g.DrawPath(buttonPen, path);
 			buttonPen.Dispose();
+			path.Dispose();
 
 		}
 

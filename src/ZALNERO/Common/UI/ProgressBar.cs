@@ -111,6 +111,7 @@ namespace ZALNERO.Common.UI
 			
 			barPath					= Shapes.GetRectanglePath(r, Corners.TopLeft | Corners.BottomLeft, 3);
 
+			b.Dispose();
 			b						= new HatchBrush(
 																HatchStyle.Vertical,
 																Color.White,

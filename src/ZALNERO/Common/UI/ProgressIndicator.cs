@@ -340,7 +340,7 @@ namespace ZALNERO.Common.UI
 		/// <param name="_intLineThickness">Line Thickness.</param>
 		private static void DrawLine (Graphics g, PointF p1, PointF p2, Color c, int _intLineThickness)
 		{
-			using ( Pen _objPen = new Pen ( new SolidBrush ( c ), _intLineThickness ) )
+			using ( Pen _objPen = new Pen ( c, _intLineThickness ) )
 			{
 				// Which endcap does this line use?
 				_objPen.StartCap = LineCap.Round;

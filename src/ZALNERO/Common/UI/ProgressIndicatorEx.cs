@@ -421,6 +421,7 @@ namespace ZALNERO.Common.UI
 					PointF textPoint = CalcTextPosition( pos, labelSize, rectangle );
 
 					g.DrawString( calloutText, LabelFont, labelBrush, textPoint );
+					labelBrush.Dispose();
 				} catch( Exception ) {}
 			}
 		}
@@ -447,7 +448,7 @@ namespace ZALNERO.Common.UI
 
 		private static void DrawLine( Graphics g, PointF p1, PointF p2, Color c, int lineThickness )
 		{
-			using ( Pen backgroundLinePen = new Pen( new SolidBrush( c ), lineThickness ) ) {
+			using ( Pen backgroundLinePen = new Pen( c, lineThickness ) ) {
 				backgroundLinePen.StartCap = LineCap.Flat;
 				backgroundLinePen.EndCap = LineCap.Triangle;
 

@@ -311,8 +311,9 @@ namespace ZALNERO.Common.UI
 				Image i =
 							Image != null ? Image : ImageList.Images[ImageIndex];
 
-				// The image is aligned within the text rectangle by ImageAlign.
-				Shapes.DrawImage(g, textRectangle, i, ImageAlign);
+				// The image is aligned by ImageAlign within the image rectangle in button mode, where
+				// its shadow is, and within the text rectangle otherwise.
+				Shapes.DrawImage(g, Appearance == Appearance.Button ? imageRectangle : textRectangle, i, ImageAlign);
 			}
 		}
 
@@ -390,6 +391,8 @@ namespace ZALNERO.Common.UI
 				int height		= MaximumSize.Height <= 20 ? proposedSize.Height : MaximumSize.Height;
 
 				SizeF idealSize	= g.MeasureString(text, font, new SizeF(width, (float) height ));
+				g.Dispose();
+				f.Dispose();
 				Size s			= Size.Truncate(idealSize);
 
 				// adding some space

@@ -372,6 +372,7 @@ namespace ZALNERO.Common.UI
 
 			// The region comes from the shadow outline even when disabled, where no shadow is
 			// drawn.
+			r.Dispose();
 			r					= new Region(shadowPath);
 		}
 		public event EventHandler CheckedChanged;

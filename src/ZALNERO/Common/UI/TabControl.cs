@@ -364,6 +364,7 @@ namespace ZALNERO.Common.UI
                 // draw shadow
                 selectedBounds.Inflate(1.5f, 1.5f);
                 selectedBounds.Offset(0.5f, 0.5f);
+                if (shadowPath != null) shadowPath.Dispose();
                 shadowPath = Shapes.GetRectanglePath(selectedBounds, Corners.TopRight | Corners.BottomRight | Corners.BottomLeft, 5);
                 selectedBounds.Offset(-0.5f, -0.5f);
                 if (inContentFrame) Shapes.DrawSimpleShadow(e.Graphics, shadowPath, Colors.Shadow);
@@ -376,6 +377,8 @@ namespace ZALNERO.Common.UI
                 {
                     e.Graphics.FillRegion(b, r);
                 }
+                r.Dispose();
+                selectedPath.Dispose();
             }
 
             // draw all visible tabs

@@ -603,11 +603,13 @@ namespace ZALNERO.Common.UI
 			// 99.5 by 22.5, still inside the control.
 			innerRect.Inflate(-2, -2); // small margin
 			// Corner radius 2 for the box; the shadow uses radius 3.
+			if (innerPath != null) innerPath.Dispose();
 			innerPath = Shapes.GetRectanglePath(innerRect, Corners.All, 2);
 
 			// the shadow path:
 			RectangleF shadowRect = innerRect;
 			shadowRect.Offset(1.5f, 1.5f);
+			if (shadowPath != null) shadowPath.Dispose();
 			shadowPath = Shapes.GetRectanglePath(shadowRect, Corners.All, 3);
 		}
 

@@ -48,6 +48,8 @@ namespace ZALNERO.Common.UI
 			Brush backgroundBrush = new SolidBrush(Colors.LightYellow);
 			g.FillRectangle(backgroundBrush, bounds);
 			Shapes.DrawBorder(g, gp, Color.White, 1);
+			backgroundBrush.Dispose();
+			gp.Dispose();
 
 			e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
 			Shapes.DrawText(g, Rectangle.Truncate(bounds), e.ToolTipText, Fonts.Normal, HorizontalAlignment.Center, Color.Black, System.Drawing.Text.HotkeyPrefix.None);

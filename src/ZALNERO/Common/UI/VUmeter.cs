@@ -59,6 +59,9 @@ namespace ZALNERO.Common.UI
                 // upward, e.g. from -20..3 to 10..20, set Max before Min; setting Min first would
                 // leave Min at 3.
                 max = value < min ? min : value;
+                // Value and ReferenceValue are clamped into the new range.
+                Value = this.value;
+                ReferenceValue = referenceValue;
 
                 if (MaxChanged != null)
                     MaxChanged(this, new EventArgs());
@@ -81,6 +84,8 @@ namespace ZALNERO.Common.UI
             {
                 // This mirrors Max: a Min above Max is lowered to Max.
                 min = value > max ? max : value;
+                Value = this.value;
+                ReferenceValue = referenceValue;
 
                 if (MinChanged != null)
                     MinChanged(this, new EventArgs());
