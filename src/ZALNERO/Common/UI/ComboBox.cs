@@ -221,7 +221,10 @@ namespace ZALNERO.Common.UI
 
                     // Measured against a 400-pixel layout width with no wrapping, so each width
                     // comes from the text itself.
-                    SizeF size = this.CreateGraphics().MeasureString(this.Items[i].ToString(), this.Font, 400, format);
+                    Graphics graphics = this.CreateGraphics();
+                    SizeF size = graphics.MeasureString(this.Items[i].ToString(), this.Font, 400, format);
+                    graphics.Dispose();
+                    format.Dispose();
                     this.maxWidth = Math.Max(this.maxWidth, (int)size.Width);
                 }
             }
@@ -413,6 +416,7 @@ namespace ZALNERO.Common.UI
             {
                 e.Graphics.DrawPath(pen, path);
             }
+            path.Dispose();
         }
 
         /// <summary>

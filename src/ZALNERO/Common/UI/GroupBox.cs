@@ -442,6 +442,8 @@ namespace ZALNERO.Common.UI
          textRectangle = new Rectangle(xPos, xPos1, recWidth, yPos);
 
          // calc the paths at once
+         if (groupboxPath != null) groupboxPath.Dispose();
+         if (shadowPath != null) shadowPath.Dispose();
          groupboxPath = GetBackgroundPath(innerRectangle);
          shadowPath = GetBackgroundPath(shadowRectangle);
       }

@@ -645,7 +645,7 @@ namespace ZALNERO.Common.UI
 				Point startPos = new Point(0, yPos);
 				Point endPos = new Point(Width, yPos);
 
-				using (Pen p = new Pen(new SolidBrush(CrossLineColor), 3))
+				using (Pen p = new Pen(CrossLineColor, 3))
 				{
 					g.SmoothingMode = SmoothingMode.HighQuality;
 					g.DrawLine(p, startPos, endPos);
@@ -663,7 +663,7 @@ namespace ZALNERO.Common.UI
 				// a 40x20 label gives a 38x18 ellipse starting at 0,0.
 				r.Inflate(ellipseLevel*-1, ellipseLevel*-1);
 
-				using (Pen p = new Pen(new SolidBrush(EllipseColor), 2))
+				using (Pen p = new Pen(EllipseColor, 2))
 				{
 					g.SmoothingMode = SmoothingMode.HighQuality;
 					g.DrawEllipse(p, r);

@@ -192,8 +192,9 @@ namespace ZALNERO.Common.UI
 			base.BackColor = Color.Transparent;
 
 			this.texture = new Bitmap( 16, 16 );
-			Graphics g = Graphics.FromImage( texture );
-			g.DrawLine( new Pen( Color.FromArgb( 60, Color.White ) ), 0, 0, 0, 15 );
+			using ( Graphics g = Graphics.FromImage( texture ) )
+			using ( Pen pen = new Pen( Color.FromArgb( 60, Color.White ) ) )
+				g.DrawLine( pen, 0, 0, 0, 15 );
 			this.textureBrush = new TextureBrush( texture, WrapMode.Tile );
 
 			this.CalcRectangles();
@@ -203,6 +204,10 @@ namespace ZALNERO.Common.UI
 		{
 			if ( disposing && components != null ) {
 				components.Dispose();
+			}
+			if ( disposing ) {
+				textureBrush.Dispose();
+				texture.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -480,9 +485,9 @@ namespace ZALNERO.Common.UI
 			{
 				SelectionRules selectionRules = base.SelectionRules;
 
-				// Vertical sizing handles are removed only for VUSlider components; other
-				// components keep the base rules.
-				if ( base.Component is VUSlider )
+				// Vertical sizing handles are removed for the meter and for VUSlider components;
+				// other components keep the base rules.
+				if ( base.Component is LeakMeter || base.Component is VUSlider )
 				{
 					// Remove the vertical sizing handles
 					selectionRules = selectionRules & ~( SelectionRules.TopSizeable | SelectionRules.BottomSizeable );

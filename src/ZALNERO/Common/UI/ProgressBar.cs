@@ -73,11 +73,13 @@ namespace ZALNERO.Common.UI
 			outer.Inflate(-1, -1);
 			GraphicsPath p = Shapes.GetRectanglePath(outer, Corners.All, 3);
 			this.Region = new Region(p);
+			p.Dispose();
 			
 			// Shift back and shrink again. For a 100x20 client: the region spans (1,1,98,18) and
 			// the background spans (1,1,96,16).
 			outer.Offset(-1, -1);
 			outer.Inflate(-1, -1);
+			if (backgroundPath != null) backgroundPath.Dispose();
 			backgroundPath = Shapes.GetRectanglePath(outer, Corners.All, 3);
 		}
 		#endregion
@@ -109,6 +111,7 @@ namespace ZALNERO.Common.UI
 			else
 				r.Width					= 0;
 			
+			barPath.Dispose();
 			barPath					= Shapes.GetRectanglePath(r, Corners.TopLeft | Corners.BottomLeft, 3);
 
 			b.Dispose();

@@ -90,7 +90,7 @@ namespace ZALNERO.Common.UI
 		[Category( "Appearance" )]
 		[Browsable( true )]
 		[Description( "The center text" )]
-		[DefaultValue( "" )]
+		[DefaultValue( "Text" )]
 		public override string Text
 		{
 			get
@@ -395,7 +395,9 @@ namespace ZALNERO.Common.UI
 			StringFormat sf = new StringFormat( StringFormat.GenericTypographic );
 			sf.FormatFlags |= StringFormatFlags.FitBlackBox | StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
 			sf.Trimming = StringTrimming.None;
-			return g.MeasureString( text, f, maxWidth, sf );
+			SizeF size = g.MeasureString( text, f, maxWidth, sf );
+			sf.Dispose();
+			return size;
 		}
 
 		protected virtual void DrawLabels( Graphics g, Rectangle rectangle )

@@ -374,6 +374,7 @@ namespace ZALNERO.Common.UI
 			// drawn.
 			r.Dispose();
 			r					= new Region(shadowPath);
+			shadowPath.Dispose();
 		}
 		public event EventHandler CheckedChanged;
 		public event EventHandler CheckedStateChanged;

@@ -352,6 +352,7 @@ namespace ZALNERO.Common.UI
                 catch (System.ComponentModel.Win32Exception)
                 {
                 }
+                graphics.Dispose();
             }
 
             /// <summary>
@@ -419,8 +420,8 @@ namespace ZALNERO.Common.UI
                 Opacity = 0.99;
                 StartPosition = FormStartPosition.CenterScreen;
 
-                // Create the update timer.
-                components = new System.ComponentModel.Container();
+                // Create the update timer in the container that already holds the show timer.
+                components = components ?? new System.ComponentModel.Container();
                 updateTimer = new System.Windows.Forms.Timer(components);
                 updateTimer.Enabled = false;
                 // Drives periodic repaints while another window is active; see OnDeactivate.

@@ -74,11 +74,13 @@ namespace ZALNERO.Common.UI
 
             g.FillPath(gradientBrush, path);
             gradientBrush.Dispose();
+            path.Dispose();
 
             path = Shapes.GetRectanglePath(buttonRectangle, Corners.All, 5);
-            Pen pen = new Pen(new SolidBrush(Color.White), 2.5f);
+            Pen pen = new Pen(Color.White, 2.5f);
             g.DrawPath(pen, path);
             pen.Dispose();
+            path.Dispose();
 
             if (reflex)
             {

@@ -433,6 +433,7 @@ namespace ZALNERO.Common.UI
                     e.Graphics.DrawPath(p, gp);
                     e.Graphics.ResetClip();
                     p.Dispose();
+                    gp.Dispose();
                 }
 
                 index++;
