@@ -73,7 +73,7 @@ namespace Tests.UI
             {
                 splash.Message = "Loading";
                 Assert.Equal("Loading", splash.Text);
-                splash.Show(new System.Drawing.Point(5, 5));
+                splash.Show();
                 Assert.True(splash.IsRunning);
                 Assert.Equal("Loading", splash.Text);
                 var closed = (ManualResetEvent)typeof(Splash).GetField("closed", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(splash);
