@@ -247,7 +247,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 				try
 				{
 					// stop the device, don't engage any watchdogs while we are upgrading
-					param.Write<ushort>((ushort)PcConnectionType.PcControlled);
+					param.Write((ushort)PcConnectionType.PcControlled);
 					comm.SendCommand((ushort)Command.SetPcConnection, ref param);
 					param.Clear();
 					param.Write<byte>(1);
@@ -293,21 +293,21 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 
 					// now that the dspcode is transfered compile the versionchanges
 					VersionChangeBits versionChanges = 0;
-					byte versionMinor = 0;
-					ushort versionMajor = 0;
-					ushort versionBuild = 0;
+					byte mcuVersion = 0;
+					ushort mcuDate = 0;
+					ushort mcuTime = 0;
 					// Starting from zero, the newest of the file versions wins; a DspVersionDate
 					// bit is set if any DSP file version is above zero.
-					if (GetVersionNumber(mcuUpgrade, ref versionMinor, ref versionMajor, ref versionBuild))
+					if (GetVersionNumber(mcuUpgrade, ref mcuVersion, ref mcuDate, ref mcuTime))
 					{
 						versionChanges |= VersionChangeBits.McuVersionDate;
 					}
-					byte dspVersionMinor = 0;
-					ushort dspVersionMajor = 0;
-					ushort dspVersionBuild = 0;
+					byte dspVersion = 0;
+					ushort dspDate = 0;
+					ushort dspTime = 0;
 					foreach (IFirmwareUpgrade i in DspUpgrade)
 					{
-						if (GetVersionNumber(i, ref dspVersionMinor, ref dspVersionMajor, ref dspVersionBuild))
+						if (GetVersionNumber(i, ref dspVersion, ref dspDate, ref dspTime))
 						{
 							versionChanges |= VersionChangeBits.DspVersionDate;
 						}
@@ -325,12 +325,12 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 					param.Write(versionChanges);
 					param.Write((byte)HardwareVersion.Major);
 					param.Write((byte)HardwareVersion.Minor);
-					param.Write(versionMinor);
-					param.Write(dspVersionMinor);
-					param.Write(versionMajor);
-					param.Write(versionBuild);
-					param.Write(dspVersionMajor);
-					param.Write(dspVersionBuild);
+					param.Write(mcuVersion);
+					param.Write(dspVersion);
+					param.Write(mcuDate);
+					param.Write(mcuTime);
+					param.Write(dspDate);
+					param.Write(dspTime);
 					comm.SendCommand((ushort)Command.SetVersionDate, ref param);
 
 					// The MCU code goes last, after the versions are recorded, because the MCU
@@ -528,18 +528,18 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 			// MCU version number might have changed and Hardwareversion as well
 			int hwVersion = this.HardwareFirmwareVersion.Major;
 			int mcuVersion = this.mcuUpgrade.FileFirmwareVersion.Minor;
-			byte dspVersionMinor = 0;
-			ushort dspMajor = 0;
-			ushort dspBuild = 0;
+			byte dspVersion = 0;
+			ushort dspDate = 0;
+			ushort dspTime = 0;
 
 			foreach (IFirmwareUpgrade fu in DspUpgrade)
 			{
-				GetVersionNumber(fu, ref dspVersionMinor, ref dspMajor, ref dspBuild);
+				GetVersionNumber(fu, ref dspVersion, ref dspDate, ref dspTime);
 			}
 
-			this.FileDspVersion = new Version(hwVersion, dspVersionMinor, dspMajor, dspBuild);
+			this.FileDspVersion = new Version(hwVersion, dspVersion, dspDate, dspTime);
 
-			this.FileFirmwareVersion = new Version(hwVersion, mcuVersion, dspVersionMinor);
+			this.FileFirmwareVersion = new Version(hwVersion, mcuVersion, dspVersion);
 		}
 		#endregion
 
@@ -565,22 +565,22 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 
 				// Get MCU version Info
 				comm.SendCommand((ushort)Command.GetMcuFirmwareVersion, ref param);
-				// The reply holds the minor byte first; both the hardware and firmware versions
-				// use hwMinor as their Major.
-				byte hwMinor = param.Read<byte>();
+				// The reply starts with the hardware version, major byte first; the firmware
+				// versions take that major as their own.
 				byte hwMajor = param.Read<byte>();
-				HardwareVersion = new Version(hwMinor, hwMajor);
+				byte hwMinor = param.Read<byte>();
+				HardwareVersion = new Version(hwMajor, hwMinor);
 
 				byte mcuMinor = param.Read<byte>();
 				byte dspMinor = param.Read<byte>();
-				ushort mcuMajor = param.Read<ushort>();
-				ushort mcuBuild = param.Read<ushort>();
-				ushort dspMajor = param.Read<ushort>();
-				ushort dspBuild = param.Read<ushort>();
+				ushort mcuDate = param.Read<ushort>();
+				ushort mcuTime = param.Read<ushort>();
+				ushort dspDate = param.Read<ushort>();
+				ushort dspTime = param.Read<ushort>();
 
-				HardwareFirmwareVersion = new Version(hwMinor, mcuMinor, dspMinor);
-				mcuUpgrade.HardwareFirmwareVersion = new Version(hwMinor, mcuMinor, mcuMajor, mcuBuild);
-				Version version = new Version(hwMinor, dspMinor, dspMajor, dspBuild);
+				HardwareFirmwareVersion = new Version(hwMajor, mcuMinor, dspMinor);
+				mcuUpgrade.HardwareFirmwareVersion = new Version(hwMajor, mcuMinor, mcuDate, mcuTime);
+				Version version = new Version(hwMajor, dspMinor, dspDate, dspTime);
 				foreach (IFirmwareUpgrade i in DspUpgrade)
 				{
 					DspCodeUpgrade upgrade = (DspCodeUpgrade)i;
