@@ -67,7 +67,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Common
                 uint address = HexStrToInt(data, 4);
                 // Record types other than 0, 1 and 4 are ignored; the ':' search skips their
                 // payload.
-                switch ((byte)HexStrToInt(data, 2))
+                switch (HexStrToInt(data, 2))
                 {
                     case 0: // Data
                         // Type 4 supplies the upper 16 bits of the address. For example, shift

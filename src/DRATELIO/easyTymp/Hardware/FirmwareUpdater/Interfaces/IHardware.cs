@@ -1,5 +1,5 @@
 using System;
-using global::System.Collections.Generic;
+using System.Collections.Generic;
 
 namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Interfaces
 {

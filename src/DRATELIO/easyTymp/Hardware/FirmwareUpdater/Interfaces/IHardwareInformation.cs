@@ -1,4 +1,4 @@
-using Version = global::System.Version;
+using System;
 
 namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Interfaces
 {

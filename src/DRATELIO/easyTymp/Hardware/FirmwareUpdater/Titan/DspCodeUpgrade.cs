@@ -270,7 +270,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 						{
 							throw new FormatException("Firmware file is truncated");
 						}
-						Array.Copy(data, 0L, rawdata, (long)destIndex, (long)copyLen);
+						Array.Copy(data, 0, rawdata, destIndex, copyLen);
 					}
 					// If two records cover the same bytes, both are subtracted, so the loop can
 					// end before every byte is filled.

@@ -215,7 +215,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 			byte[] buffer = memoryStream.GetBuffer();
 			// Gaps between hex records stay 0xFF, the erased-flash value.
 			for (int index = 0; index < length; ++index)
-				buffer[index] = (byte)0xff;
+				buffer[index] = 0xff;
 			foreach (HexLine hexLine in hexFileData)
 			{
 				int start = (int)(hexLine.Address - offset);
@@ -241,7 +241,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 		{
 			// Set the memory to fill with new data
 			Parameters param = new Parameters();
-			param.Write<CodeType>(codeType); // memorytype
+			param.Write(codeType); // memorytype
 			param.Write(0); // startaddress
 			param.Write((int)data.Length); // byte count
 			// e.g. 50,000 bytes give 500 ms of extra wait for the init command while the device
@@ -253,7 +253,7 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 			comm.TimeoutHandler = TimeoutHandler;
 			try
 			{
-				comm.SendCommand((ushort)0x0405, ref param);
+				comm.SendCommand((ushort)TitanHardware.Command.SetWriteMemoryInit, ref param);
 			}
 			finally
 			{
@@ -279,12 +279,12 @@ namespace DRATELIO.easyTymp.Hardware.FirmwareUpdater.Titan
 				}
 
 				param.Clear();
-				comm.SendCommand((ushort)0x8000, ref param, data, partSize);
+				comm.SendCommand((ushort)TitanHardware.Command.SendWriteMemory, ref param, data, partSize);
 			}
 
 			// Send end command
 			param.Clear();
-			comm.SendCommand((ushort)0x0406, ref param);
+			comm.SendCommand((ushort)TitanHardware.Command.SetWriteMemoryEnd, ref param);
 		}
 	}
 }
