@@ -48,7 +48,7 @@ namespace ZALNERO.Common.XmlTools
 		{
 			try {
 				XmlReaderSettings settings = new XmlReaderSettings {
-					ValidationType = System.Xml.ValidationType.Schema
+					ValidationType = ValidationType.Schema
 				};
 				settings.Schemas.Add (null, schemaPath);
 
@@ -58,12 +58,9 @@ namespace ZALNERO.Common.XmlTools
 					// handler on the settings, the first one throws and lands in the catch below.
 					doc.Load (reader);
 
-					System.Xml.Schema.ValidationEventHandler eventHandler;
-					eventHandler = new System.Xml.Schema.ValidationEventHandler (ValidationCallBack);
-
 					// Runs a second pass against the loaded document; errors arrive through
 					// ValidationCallBack instead of throwing.
-					doc.Validate (eventHandler);
+					doc.Validate (ValidationCallBack);
 				}
 
 			} catch (Exception ex) {
@@ -105,7 +102,7 @@ namespace ZALNERO.Common.XmlTools
 				// Rewinds so the reader starts at the serialized document, not at its end.
 				memoria.Position = 0;
 				XmlReaderSettings settings = new XmlReaderSettings {
-					ValidationType = System.Xml.ValidationType.Schema
+					ValidationType = ValidationType.Schema
 				};
 
 				settings.Schemas.Add (null, schemapath);
@@ -147,7 +144,7 @@ namespace ZALNERO.Common.XmlTools
 					memoria.Flush ();
 					memoria.Position = 0;
 					XmlReaderSettings settings = new XmlReaderSettings {
-					    ValidationType = System.Xml.ValidationType.Schema
+					    ValidationType = ValidationType.Schema
 					};
 
 					settings.Schemas.Add (null, schemapath);

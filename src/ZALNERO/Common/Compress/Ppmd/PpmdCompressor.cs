@@ -22,7 +22,7 @@ namespace ZALNERO.Common.Compress.Ppmd
         /// </summary>
         /// <param name="input">Stream</param>
         /// <param name="output">Stream</param>
-        public void Compress(System.IO.Stream input, System.IO.Stream output)
+        public void Compress(Stream input, Stream output)
         {
             // When input cannot be read, this returns without touching output and without
             // throwing.
@@ -50,7 +50,7 @@ namespace ZALNERO.Common.Compress.Ppmd
         /// </summary>
         /// <param name="input">Stream</param>
         /// <param name="output">Stream</param>
-        public void Decompress(System.IO.Stream input, System.IO.Stream output)
+        public void Decompress(Stream input, Stream output)
         {
             if (!input.CanRead)
             {

@@ -13,7 +13,7 @@ namespace ZALNERO.Common.Compress.Ppmd
         /// Creates a new instance of StreamWrapper
         /// </summary>
         /// <param name="stream">Stream</param>
-        public StreamWrapper(System.IO.Stream stream)
+        public StreamWrapper(Stream stream)
         {
             this.stream = stream;
         }
