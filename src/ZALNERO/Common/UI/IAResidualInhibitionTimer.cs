@@ -22,7 +22,7 @@ namespace ZALNERO.Common.UI
 
 		private readonly Corners corners = Corners.All;
 
-		private readonly Font F = new Font("Tahoma", 14f, FontStyle.Regular, GraphicsUnit.Pixel);
+		private readonly Font font = new Font("Tahoma", 14f, FontStyle.Regular, GraphicsUnit.Pixel);
 
 		private readonly int margin = 20;
 
@@ -40,7 +40,7 @@ namespace ZALNERO.Common.UI
 
 		private double speakerUnits = 1.0;
 
-		private readonly Timer T = new Timer();
+		private readonly Timer timer = new Timer();
 
 		private readonly double timerSek = 600.0;
 
@@ -62,12 +62,12 @@ namespace ZALNERO.Common.UI
 
 		public IAResidualInhibitionTimer()
 		{
-			base.SetStyle(ControlStyles.ResizeRedraw, true);
-			base.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
-			base.SetStyle(ControlStyles.UserPaint, true);
-			base.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-			base.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-			base.SetStyle(ControlStyles.ContainerControl, true);
+			SetStyle(ControlStyles.ResizeRedraw, true);
+			SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+			SetStyle(ControlStyles.UserPaint, true);
+			SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+			SetStyle(ControlStyles.ContainerControl, true);
 			InitializeComponent();
 		}
 
@@ -76,47 +76,47 @@ namespace ZALNERO.Common.UI
 		/// 199: startX 20, noReturnX 66, endX 179, speakerUnits 46/60 ≈ 0.77 px per second,
 		/// timerUnits 113/600 ≈ 0.19 px per second.
 		/// </summary>
-		private void CalculateStuff()
+		private void CalculatePositions()
 		{
 			startX = margin;
-			endX = base.Width - margin;
-			noReturnX = base.Width / 3;
+			endX = Width - margin;
+			noReturnX = Width / 3;
 			speakerUnits = (noReturnX - startX) / speakerSek;
 			timerUnits = (endX - noReturnX) / timerSek;
 		}
 
 		private int GetMarkerXPosition()
 		{
-				// In the speaker phase the elapsed time is 60 - sec, so sec 30 puts the marker
-				// halfway between startX and noReturnX.
-				if (speakerActiv)
-				{
-						return (int)(speakerUnits * (double)(60 - sec)) + startX;
-				}
-				// In the timer phase the marker is clamped at endX, so past 600 seconds it stays
-				// at the right margin while sec keeps rising.
-				if (timerActiv)
-				{
-						return ((!((double)(int)(timerUnits * (double)sec) + (double)noReturnX <= (double)endX)) ? endX : (((int)(timerUnits * (double)sec) + noReturnX)));
-				}
-				// For the one tick between phases (test running, neither flag set) the marker
-				// rests on the one-third tick. When idle it rests at the left margin.
-				return (testActiv) ? noReturnX : startX;
+			// In the speaker phase the elapsed time is 60 - sec, so sec 30 puts the marker
+			// halfway between startX and noReturnX.
+			if (speakerActiv)
+			{
+				return (int)(speakerUnits * (speakerSek - sec)) + startX;
+			}
+			// In the timer phase the marker is clamped at endX, so past 600 seconds it stays
+			// at the right margin while sec keeps rising.
+			if (timerActiv)
+			{
+				return (int)(timerUnits * sec) + noReturnX > endX ? endX : (int)(timerUnits * sec) + noReturnX;
+			}
+			// For the one tick between phases (test running, neither flag set) the marker
+			// rests on the one-third tick. When idle it rests at the left margin.
+			return testActiv ? noReturnX : startX;
 		}
 
 		private string GetTimeAsText()
 		{
-				if (speakerActiv)
-				{
-						return ((sec).ToString()) + " sek";
-				}
-				// Below one minute the time shows as plain seconds, e.g. 45 gives "45 sek".
-				if (sec < 60)
-				{
-						return ((sec).ToString()) + " sek";
-				}
-				// Seconds are padded to two digits: 65 gives "1:05", 615 gives "10:15".
-				return (sec % 60 >= 10) ? (((sec / 60).ToString()) + ":" + (((sec % 60)).ToString())) : (((sec / 60).ToString()) + ":0" + (((sec % 60)).ToString()));
+			if (speakerActiv)
+			{
+				return sec + " sek";
+			}
+			// Below one minute the time shows as plain seconds, e.g. 45 gives "45 sek".
+			if (sec < 60)
+			{
+				return sec + " sek";
+			}
+			// Seconds are padded to two digits: 65 gives "1:05", 615 gives "10:15".
+			return sec % 60 >= 10 ? sec / 60 + ":" + sec % 60 : sec / 60 + ":0" + sec % 60;
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)
@@ -143,7 +143,7 @@ namespace ZALNERO.Common.UI
 				Rectangle clientRectangle = ClientRectangle;
 				if (clientRectangle.Height > 0 && clientRectangle.Width > 0)
 				{
-					CalculateStuff();
+					CalculatePositions();
 					e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 					PaintBackground(e.Graphics);
 					PaintBaseLine(e.Graphics);
@@ -169,55 +169,55 @@ namespace ZALNERO.Common.UI
 
 		private void PaintBaseLine(Graphics g)
 		{
-			Point p = new Point(margin, base.Height / 2);
-			Point p2 = new Point(base.Width - margin, base.Height / 2);
-			Point p3 = new Point(base.Width / 3, base.Height / 2);
+			Point p = new Point(margin, Height / 2);
+			Point p2 = new Point(Width - margin, Height / 2);
+			Point p3 = new Point(Width / 3, Height / 2);
 			if (useLightColor)
 			{
-				using (Pen pen7 = new Pen(Color.White, 1f))
-				{
-					pen7.EndCap = LineCap.Round;
-					pen7.StartCap = LineCap.Round;
-					g.DrawLine(pen7, p, p2);
-				}
-				using (Pen pen = new Pen(Color.White, 2f))
+				using (Pen pen = new Pen(Color.White, 1f))
 				{
 					pen.EndCap = LineCap.Round;
 					pen.StartCap = LineCap.Round;
-					Point p4 = p3;
-					Point p5 = p3;
-					p4.Offset(0, -10);
-					p5.Offset(0, 10);
-					g.DrawLine(pen, p4, p5);
+					g.DrawLine(pen, p, p2);
+				}
+				using (Pen tickPen = new Pen(Color.White, 2f))
+				{
+					tickPen.EndCap = LineCap.Round;
+					tickPen.StartCap = LineCap.Round;
+					Point tickTop = p3;
+					Point tickBottom = p3;
+					tickTop.Offset(0, -10);
+					tickBottom.Offset(0, 10);
+					g.DrawLine(tickPen, tickTop, tickBottom);
 				}
 			}
 			else
 			{
-				using (Pen pen8 = new Pen(Color.Black, 2f))
+				using (Pen pen = new Pen(Color.Black, 2f))
 				{
-					pen8.EndCap = LineCap.Round;
-					pen8.StartCap = LineCap.Round;
-					g.DrawLine(pen8, p, p2);
+					pen.EndCap = LineCap.Round;
+					pen.StartCap = LineCap.Round;
+					g.DrawLine(pen, p, p2);
 				}
-				using (Pen pen2 = new Pen(Color.Black, 2f))
+				using (Pen tickPen = new Pen(Color.Black, 2f))
 				{
-					pen2.EndCap = LineCap.Round;
-					pen2.StartCap = LineCap.Round;
-					Point p6 = p3;
-					Point p7 = p3;
-					p6.Offset(0, -10);
-					p7.Offset(0, 10);
-					g.DrawLine(pen2, p6, p7);
+					tickPen.EndCap = LineCap.Round;
+					tickPen.StartCap = LineCap.Round;
+					Point tickTop = p3;
+					Point tickBottom = p3;
+					tickTop.Offset(0, -10);
+					tickBottom.Offset(0, 10);
+					g.DrawLine(tickPen, tickTop, tickBottom);
 				}
 			}
 		}
 
 		private void PaintMarker(Graphics g)
 		{
-			Point p = new Point(GetMarkerXPosition(), base.Height / 2 - markerHeight);
-			Point p2 = new Point(GetMarkerXPosition(), base.Height / 2);
+			Point p = new Point(GetMarkerXPosition(), Height / 2 - markerHeight);
+			Point p2 = new Point(GetMarkerXPosition(), Height / 2);
 			Rectangle rect = new Rectangle(p.X - markerRadius / 2, p.Y - markerRadius + 2, markerRadius, markerRadius);
-			Rectangle rectangle2 = new Rectangle(p.X + 4, p.Y + markerHeight / 2 - 8, 16, 16);
+			Rectangle moveRect = new Rectangle(p.X + 4, p.Y + markerHeight / 2 - 8, 16, 16);
 			if (testActiv)
 			{
 				using (Pen pen = new Pen(Color.Green, 3f))
@@ -225,21 +225,21 @@ namespace ZALNERO.Common.UI
 					g.DrawLine(pen, p, p2);
 				}
 				g.DrawImage(Resource2.stop_button_green, rect);
-				g.DrawImage(Resource2.move, rectangle2);
+				g.DrawImage(Resource2.move, moveRect);
 			}
 			else if (useLightColor)
 			{
-				using (Pen pen2 = new Pen(Color.White, 3f))
+				using (Pen pen = new Pen(Color.White, 3f))
 				{
-					g.DrawLine(pen2, p, p2);
+					g.DrawLine(pen, p, p2);
 				}
 				g.DrawImage(Resource2.play_button_white, rect);
 			}
 			else
 			{
-				using (Pen pen3 = new Pen(Color.Black, 3f))
+				using (Pen pen = new Pen(Color.Black, 3f))
 				{
-					g.DrawLine(pen3, p, p2);
+					g.DrawLine(pen, p, p2);
 				}
 				g.DrawImage(Resource2.play_button_black, rect);
 			}
@@ -247,8 +247,8 @@ namespace ZALNERO.Common.UI
 
 		private void PaintSpeakerPart(Graphics g)
 		{
-			Point point = new Point(margin, base.Height / 2 + 5);
-			Point point2 = new Point(base.Width / 3 - 1, base.Height / 2 + 15);
+			Point point = new Point(margin, Height / 2 + 5);
+			Point point2 = new Point(Width / 3 - 1, Height / 2 + 15);
 			Point p = point;
 			p.Offset(0, buttomSpace);
 			Point p2 = p;
@@ -268,7 +268,7 @@ namespace ZALNERO.Common.UI
 			graphicsPath2.AddLine(point2, p3);
 			graphicsPath2.AddLine(p3, p4);
 			Rectangle rect = new Rectangle(p2.X + 3, p2.Y - 12, 24, 24);
-			Rectangle rect2 = new Rectangle(startX, base.Height / 2, point2.X - point.X, buttomSpace);
+			Rectangle textRect = new Rectangle(startX, Height / 2, point2.X - point.X, buttomSpace);
 			if (speakerActiv)
 			{
 				using (Pen pen = new Pen(Color.Green, 2f))
@@ -276,32 +276,32 @@ namespace ZALNERO.Common.UI
 					g.DrawPath(pen, graphicsPath);
 					g.DrawPath(pen, graphicsPath2);
 					g.DrawImage(Resource2.speaker_on_green, rect);
-					Shapes.DrawText(g, rect2, GetTimeAsText(), F, HorizontalAlignment.Center, Color.Green, true, true);
+					Shapes.DrawText(g, textRect, GetTimeAsText(), font, HorizontalAlignment.Center, Color.Green, true, true);
 					return;
 				}
 			}
 			if (useLightColor)
 			{
-				using (Pen pen2 = new Pen(Color.White, 2f))
+				using (Pen pen = new Pen(Color.White, 2f))
 				{
-					g.DrawPath(pen2, graphicsPath);
-					g.DrawPath(pen2, graphicsPath2);
+					g.DrawPath(pen, graphicsPath);
+					g.DrawPath(pen, graphicsPath2);
 					g.DrawImage(Resource2.speaker_off_white, rect);
 					return;
 				}
 			}
-			using (Pen pen3 = new Pen(Color.Black, 2f))
+			using (Pen pen = new Pen(Color.Black, 2f))
 			{
-				g.DrawPath(pen3, graphicsPath);
-				g.DrawPath(pen3, graphicsPath2);
+				g.DrawPath(pen, graphicsPath);
+				g.DrawPath(pen, graphicsPath2);
 				g.DrawImage(Resource2.speaker_off_black, rect);
 			}
 		}
 
 		private void PaintTimerPart(Graphics g)
 		{
-			Point point = new Point(base.Width / 3 + 1, base.Height / 2 + 15);
-			Point point2 = new Point(base.Width - margin, base.Height / 2 + 5);
+			Point point = new Point(Width / 3 + 1, Height / 2 + 15);
+			Point point2 = new Point(Width - margin, Height / 2 + 5);
 			Point p = point;
 			p.Offset(0, buttomSpace - 10);
 			Point p2 = p;
@@ -317,7 +317,7 @@ namespace ZALNERO.Common.UI
 			graphicsPath2.AddLine(point2, p3);
 			graphicsPath2.AddLine(p3, p4);
 			Rectangle rect = new Rectangle(p2.X + 3, p2.Y - 12, 24, 24);
-			Rectangle rect2 = new Rectangle(noReturnX, base.Height / 2, point2.X - point.X, buttomSpace);
+			Rectangle textRect = new Rectangle(noReturnX, Height / 2, point2.X - point.X, buttomSpace);
 			if (timerActiv)
 			{
 				using (Pen pen = new Pen(Color.Green, 2f))
@@ -325,24 +325,24 @@ namespace ZALNERO.Common.UI
 					g.DrawPath(pen, graphicsPath);
 					g.DrawPath(pen, graphicsPath2);
 					g.DrawImage(Resource2.timer_green, rect);
-					Shapes.DrawText(g, rect2, GetTimeAsText(), F, HorizontalAlignment.Center, Color.Green, true, true);
+					Shapes.DrawText(g, textRect, GetTimeAsText(), font, HorizontalAlignment.Center, Color.Green, true, true);
 					return;
 				}
 			}
 			if (useLightColor)
 			{
-				using (Pen pen2 = new Pen(Color.White, 2f))
+				using (Pen pen = new Pen(Color.White, 2f))
 				{
-					g.DrawPath(pen2, graphicsPath);
-					g.DrawPath(pen2, graphicsPath2);
+					g.DrawPath(pen, graphicsPath);
+					g.DrawPath(pen, graphicsPath2);
 					g.DrawImage(Resource2.timer_white, rect);
 					return;
 				}
 			}
-			using (Pen pen3 = new Pen(Color.Black, 2f))
+			using (Pen pen = new Pen(Color.Black, 2f))
 			{
-				g.DrawPath(pen3, graphicsPath);
-				g.DrawPath(pen3, graphicsPath2);
+				g.DrawPath(pen, graphicsPath);
+				g.DrawPath(pen, graphicsPath2);
 				g.DrawImage(Resource2.timer_black, rect);
 			}
 		}
@@ -351,21 +351,21 @@ namespace ZALNERO.Common.UI
 		{
 			// Removing before adding keeps exactly one handler, so repeated starts never make the
 			// count advance twice per tick.
-			T.Tick -= T_Tick;
-			T.Tick += T_Tick;
-			T.Interval = 1000;
+			timer.Tick -= timer_Tick;
+			timer.Tick += timer_Tick;
+			timer.Interval = 1000;
 			sec = 60;
 			testActiv = true;
 			speakerActiv = true;
 			timerActiv = false;
-			T.Start();
+			timer.Start();
 			Invalidate();
 		}
 
 		private void Stop()
 		{
-			T.Tick -= T_Tick;
-			T.Stop();
+			timer.Tick -= timer_Tick;
+			timer.Stop();
 			testActiv = false;
 			timerActiv = false;
 			speakerActiv = false;
@@ -374,7 +374,7 @@ namespace ZALNERO.Common.UI
 			Invalidate();
 		}
 
-		private void T_Tick(object sender, EventArgs e)
+		private void timer_Tick(object sender, EventArgs e)
 		{
 			if (speakerActiv)
 			{
@@ -404,8 +404,8 @@ namespace ZALNERO.Common.UI
 		{
 			if (disposing)
 			{
-				T.Dispose();
-				F.Dispose();
+				timer.Dispose();
+				font.Dispose();
 			}
 			if (disposing && components != null)
 			{
