@@ -49,7 +49,7 @@ namespace ZALNERO.Common.UI
 		{
 			InitializeComponent();
 			// Reset here because Done is static and would still be true from the previous box.
-			MessageBoxFullScreen.Done = false;
+			Done = false;
 			labelCaption.Text = caption;
 			textBoxMain.Text = text;
 			// Must run after Text is set, since it measures that text.
@@ -63,10 +63,10 @@ namespace ZALNERO.Common.UI
 					buttonOk.Visible = buttonCancel.Visible = true;
 					break;
 				case MessageBoxButtons.AbortRetryIgnore:
-					buttonAbort.Visible = buttonRetry.Visible = (buttonIgnore.Visible = true);
+					buttonAbort.Visible = buttonRetry.Visible = buttonIgnore.Visible = true;
 					break;
 				case MessageBoxButtons.YesNoCancel:
-					buttonYes.Visible = buttonNo.Visible = (buttonCancel.Visible = true);
+					buttonYes.Visible = buttonNo.Visible = buttonCancel.Visible = true;
 					break;
 				case MessageBoxButtons.YesNo:
 					buttonYes.Visible = buttonNo.Visible = true;
@@ -81,58 +81,54 @@ namespace ZALNERO.Common.UI
 		{
 			// Each button handler stores its answer and sets Done, which ends the wait loop in
 			// ShowMessageBox.
-			MessageBoxFullScreen.NewDialogresult = DialogResult.Abort;
-			MessageBoxFullScreen.Done = true;
+			NewDialogresult = DialogResult.Abort;
+			Done = true;
 		}
 
 		private void buttonCancel_Click(object sender, EventArgs e)
 		{
-			MessageBoxFullScreen.NewDialogresult = DialogResult.Cancel;
-			MessageBoxFullScreen.Done = true;
+			NewDialogresult = DialogResult.Cancel;
+			Done = true;
 		}
 
 		private void buttonIgnore_Click(object sender, EventArgs e)
 		{
-			MessageBoxFullScreen.NewDialogresult = DialogResult.Ignore;
-			MessageBoxFullScreen.Done = true;
+			NewDialogresult = DialogResult.Ignore;
+			Done = true;
 		}
 
 		private void buttonNo_Click(object sender, EventArgs e)
 		{
-			MessageBoxFullScreen.NewDialogresult = DialogResult.No;
-			MessageBoxFullScreen.Done = true;
+			NewDialogresult = DialogResult.No;
+			Done = true;
 		}
 
 		private void buttonOk_Click(object sender, EventArgs e)
 		{
-			MessageBoxFullScreen.NewDialogresult = DialogResult.OK;
-			MessageBoxFullScreen.Done = true;
+			NewDialogresult = DialogResult.OK;
+			Done = true;
 		}
 
 		private void buttonRetry_Click(object sender, EventArgs e)
 		{
-			MessageBoxFullScreen.NewDialogresult = DialogResult.Retry;
-			MessageBoxFullScreen.Done = true;
+			NewDialogresult = DialogResult.Retry;
+			Done = true;
 		}
 
 		private void buttonYes_Click(object sender, EventArgs e)
 		{
-			MessageBoxFullScreen.NewDialogresult = DialogResult.Yes;
-			MessageBoxFullScreen.Done = true;
+			NewDialogresult = DialogResult.Yes;
+			Done = true;
 		}
 
 		private void checkForScrollbars()
 		{
-			using (Graphics a = textBoxMain.CreateGraphics())
+			using (Graphics graphics = textBoxMain.CreateGraphics())
 			{
-				Graphics graphics = a;
-				string str = textBoxMain.Text;
-				Font font = textBoxMain.Font;
-				Rectangle bounds = textBoxMain.Bounds;
 				// Measures the text wrapped at the box width. A vertical scrollbar is shown only
 				// when that height reaches the box height.
-				SizeF sizeF = graphics.MeasureString(str, font, bounds.Width);
-				textBoxMain.ScrollBars = (Math.Ceiling((double)sizeF.Height) >= (double)textBoxMain.Bounds.Height ? ScrollBars.Vertical : ScrollBars.None);
+				SizeF sizeF = graphics.MeasureString(textBoxMain.Text, textBoxMain.Font, textBoxMain.Bounds.Width);
+				textBoxMain.ScrollBars = Math.Ceiling(sizeF.Height) >= textBoxMain.Bounds.Height ? ScrollBars.Vertical : ScrollBars.None;
 			}
 		}
 
@@ -152,7 +148,7 @@ namespace ZALNERO.Common.UI
 			// Blocks the caller while still pumping messages on the UI thread, so the buttons stay
 			// clickable. The sleep keeps the loop from spinning, and focus is taken back on each
 			// pass.
-			while (!MessageBoxFullScreen.Done)
+			while (!Done)
 			{
 				Application.DoEvents();
 				messageBoxFullScreen.Focus();
@@ -162,7 +158,7 @@ namespace ZALNERO.Common.UI
 			// field, so reading it after Dispose still works.
 			form.Controls.Remove(messageBoxFullScreen);
 			messageBoxFullScreen.Dispose();
-			return MessageBoxFullScreen.NewDialogresult;
+			return NewDialogresult;
 		}
 
 		protected override void Dispose(bool disposing)
