@@ -57,12 +57,12 @@ namespace ZALNERO.Common.UI.Logic
             var ms = new MemoryStream(Convert.FromBase64String(encodedXml));
             // Clearing XmlResolver stops the reader from resolving external entities or DTDs in
             // the decoded text.
-            var xTW = new XmlTextReader(ms) { XmlResolver = null };
+            var xTR = new XmlTextReader(ms) { XmlResolver = null };
             Exception ex = null;
 
             try
             {
-                return serializer.Deserialize(xTW);
+                return serializer.Deserialize(xTR);
             }
             catch (Exception exc)
             {
@@ -70,7 +70,7 @@ namespace ZALNERO.Common.UI.Logic
             }
             finally
             {
-                xTW.Close();
+                xTR.Close();
                 // throw ex if exist
                 if (ex != null)
                 {
