@@ -112,12 +112,14 @@ namespace ZALNERO.Common.UI
 		Control[] IndicatorControls()
 		{
 			progressIndicator.Active = true;
-			ProgressIndicatorEx progressEx = new ProgressIndicatorEx { MaxValue = 4, ProgressValue = 2 };
+			ProgressIndicatorEx progressEx = new ProgressIndicatorEx { MaxValue = 4, ProgressValue = 2, Size = new Size(200, 200) };
+			progressEx.ProgressEvents.AddRange(new[] { "0", "1", "2", "3" });
 			progressEx.ProgressLabels.AddRange(new[] { "Start", "Probe", "Measure", "Done" });
 			return new Control[]
 			{
 				new ProgressBar { Value = 60, Width = 200 }, progressIndicator, progressEx,
-				new LeakMeter(), new OverlayIndicator(), new Arc { Size = new Size(100, 60) }, new IAResidualInhibitionTimer(),
+				new LeakMeter(), new OverlayIndicator { Size = new Size(20, 20) }, new Arc { Size = new Size(100, 60) },
+				new IAResidualInhibitionTimer { BackColor = Color.White },
 			};
 		}
 
